@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ModestR;
-using ModestR.Components;
 using RDotNet;
 using RWABuilder;
 using ICSharpCode.SharpZipLib.Zip;

@@ -46,7 +46,7 @@ public class RdReader
 
         // The \note sections are parsed once here, so later edits to Text are not seen by the
         // Has... lookups.
-        NoteSections = RFunctionMan.ExtractSections(Text, @"\note", true);
+        NoteSections = ExtractSections(Text, @"\note", true);
     }
     #endregion
 

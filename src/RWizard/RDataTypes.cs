@@ -1,0 +1,10 @@
+namespace RWizard
+{
+    /// <summary>
+    /// Kind of an R data object.
+    /// </summary>
+    public enum RDataTypes
+    {
+        Unknown
+    }
+}

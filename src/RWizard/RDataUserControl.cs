@@ -1,0 +1,18 @@
+using System;
+using System.Windows.Forms;
+
+namespace RWizard
+{
+    /// <summary>
+    /// The data pane.
+    /// </summary>
+    public class RDataUserControl : UserControl
+    {
+        public ToolStripButton toolStripButtonRefresh = new ToolStripButton();
+        public RWizardEngine Engine = null;
+        public RScripts RScripts = null;
+        public RWizardMainForm RWizardMain = null;
+
+        public void SetFont(int Size) { throw new NotImplementedException(); }
+    }
+}

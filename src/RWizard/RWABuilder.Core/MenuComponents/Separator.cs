@@ -1,0 +1,9 @@
+namespace RWABuilder.Core.MenuComponents
+{
+    /// <summary>
+    /// A menu separator: &lt;Separator/&gt;.
+    /// </summary>
+    public class Separator : MenuComponent
+    {
+    }
+}

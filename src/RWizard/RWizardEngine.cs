@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+
+namespace RWizard
+{
+    /// <summary>
+    /// The program's bridge to R.
+    /// </summary>
+    public class RWizardEngine
+    {
+        public static bool bErrorOcurred = false;
+        public RGraphicWindow GraphicWindow = null;
+        public ROutput OutputWindow = null;
+        public RScripts RScripts1 = null;
+        public RWorkingDirectoryBrowser RWorkingDirBrowser = null;
+        /// <summary>
+        /// The packages attached when R starts.
+        /// </summary>
+        public List<string> DefaultLibraries = new List<string>();
+        public event EventHandler<object[]> WaitStatusChanged;
+
+        public RWizardEngine(string RPath, ROutput Output, string AutoExecuteFolder)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static string GetRPath(out Version RVersion)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static List<OpenWindowInfo> GetRGraphicsWindow(RGraphicWindow GraphicWindow)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<string> EvaluateIntern(string Command)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void Evaluate(string Command, bool ShowCommand, bool ShowOutput, ROutput Output)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void setWorkingFolder(string Folder)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void Close()
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

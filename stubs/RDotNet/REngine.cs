@@ -1,0 +1,7 @@
+namespace RDotNet
+{
+    // Filled by the R engine issue.
+    public static class Placeholder
+    {
+    }
+}
