@@ -10,6 +10,10 @@ namespace RWizard
     public class RPackage
     {
         public string Name = "";
+        public string Title = "";
+        public string Version = "";
+        public List<RFunctionMan> Functions = new List<RFunctionMan>();
+        public List<RFunctionMan> DataSets = new List<RFunctionMan>();
 
         public override string ToString()
         {
