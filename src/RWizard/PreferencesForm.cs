@@ -1,33 +1,59 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace RWizard
 {
     /// <summary>
-    /// The Preferences dialog.
+    /// The Preferences dialog. RWizardMainForm.preferencesToolStripMenuItem_Click fills its controls
+    /// from ProgramProperties and reads them back when the dialog ends with OK. Folders are shown
+    /// in their labels with '\' as the main form writes and reads them.
     /// </summary>
-    public class PreferencesForm : Form
+    public partial class PreferencesForm : Form
     {
-        public RadioButton radioButtonMirrorAutoSelect = new RadioButton();
-        public CheckBox checkBoxCheckApps = new CheckBox();
-        public CheckBox checkBoxCheckUpdates = new CheckBox();
-        public CheckBox checkBoxAutoUpdateVars = new CheckBox();
-        public CheckBox checkBoxExternGraphicWindow = new CheckBox();
-        public CheckBox checkBoxShowLabels = new CheckBox();
-        public Label labelDataPath = new Label();
-        public Label labelPackageManualsBaseFolder = new Label();
-        public Label labelRVersion = new Label();
-        public NumericUpDown numericUpDownFontSize = new NumericUpDown();
-        public NumericUpDown numericUpDownDataLimit = new NumericUpDown();
-        public NumericUpDown numericUpDownDataLimitColumns = new NumericUpDown();
-        public ComboBox comboBoxEvalMethodPro = new ComboBox();
-        public ComboBox comboBoxDecimalSeparator = new ComboBox();
-        public ComboBox comboBoxManualExtensions = new ComboBox();
-        public TextBox textBoxRepositary = new TextBox();
+        public RWizardMainForm MainForm;
 
+        /// <summary>
+        /// Lists the evaluation methods, the decimal separators and the manual extensions
+        /// ("_default": none) with the current one selected.
+        /// </summary>
         public PreferencesForm(RWizardMainForm MainForm, string CurrentManualExtension)
         {
-            throw new NotImplementedException();
+            InitializeComponent();
+            this.MainForm = MainForm;
+            comboBoxEvalMethodPro.Items.AddRange(Enum.GetNames(typeof(EvaluationMethod)));
+            List<string> names = new List<string>();
+            foreach (string name in ProgramProperties.ManualExtensions.Keys) names.Add(name);
+            names.Sort();
+            comboBoxManualExtensions.Items.Add("_default");
+            foreach (string name in names) comboBoxManualExtensions.Items.Add(name);
+            comboBoxManualExtensions.SelectedItem = CurrentManualExtension;
+        }
+
+        /// <summary>
+        /// Lets the user pick a folder, starting at the one the label shows; writes it into the label.
+        /// </summary>
+        private void PickFolder(Label FolderLabel)
+        {
+            FolderBrowserDialog dialog = new FolderBrowserDialog();
+            dialog.SelectedPath = FolderLabel.Text.Replace('\\', '/');
+            if (dialog.ShowDialog() != DialogResult.OK) return;
+            FolderLabel.Text = dialog.SelectedPath.Replace('/', '\\');
+        }
+
+        private void buttonDataPath_Click(object sender, EventArgs e)
+        {
+            PickFolder(labelDataPath);
+        }
+
+        private void buttonPackageManualsBaseFolder_Click(object sender, EventArgs e)
+        {
+            PickFolder(labelPackageManualsBaseFolder);
+        }
+
+        private void buttonRVersion_Click(object sender, EventArgs e)
+        {
+            PickFolder(labelRVersion);
         }
     }
 }
