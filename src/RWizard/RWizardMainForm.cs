@@ -1062,6 +1062,16 @@ namespace RWizard
 
         private void preferencesToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            PreferencesForm preferences = NewPreferencesForm();
+            if (preferences.ShowDialog() != DialogResult.OK) return;
+            ApplyPreferences(preferences);
+        }
+
+        /// <summary>
+        /// The Preferences dialog filled from the settings.
+        /// </summary>
+        public PreferencesForm NewPreferencesForm()
+        {
             PreferencesForm preferences = new PreferencesForm(this, ProgramProperties.CurrentManualExtension);
             preferences.radioButtonMirrorAutoSelect.Checked = ProgramProperties.AutoRepository;
             preferences.checkBoxCheckApps.Checked = ProgramProperties.CheckNewApplications;
@@ -1079,9 +1089,14 @@ namespace RWizard
             preferences.numericUpDownDataLimit.Value = ProgramProperties.DataLimitRows;
             preferences.numericUpDownDataLimitColumns.Value = ProgramProperties.DataLimitColumns;
             preferences.textBoxRepositary.Text = ProgramProperties.Repository;
+            return preferences;
+        }
 
-            if (preferences.ShowDialog() != DialogResult.OK) return;
-
+        /// <summary>
+        /// Takes the settings from the Preferences dialog ended with OK.
+        /// </summary>
+        public void ApplyPreferences(PreferencesForm preferences)
+        {
             ProgramProperties.AutoUpdateVariables = preferences.checkBoxAutoUpdateVars.Checked;
             ProgramProperties.AutoRepository = preferences.radioButtonMirrorAutoSelect.Checked;
             ProgramProperties.Repository = preferences.textBoxRepositary.Text;
@@ -1113,7 +1128,7 @@ namespace RWizard
             }
             ProgramProperties.UseHook = !preferences.checkBoxExternGraphicWindow.Checked;
             ProgramProperties.ManualBasePath = preferences.labelPackageManualsBaseFolder.Text.Replace('\\', '/');
-            ProgramProperties.RPath = preferences.labelRVersion.Text;
+            ProgramProperties.RPath = preferences.labelRVersion.Text.Replace('\\', '/');
             ProgramProperties.DataLimitRows = (int)preferences.numericUpDownDataLimit.Value;
             ProgramProperties.DataLimitColumns = (int)preferences.numericUpDownDataLimitColumns.Value;
             rCommandReference1.RCorePackagesManualFolder = ProgramProperties.RCoreManFolder;
