@@ -2351,7 +2351,7 @@ namespace RWizard
                 GraphicsMenuTable table = (GraphicsMenuTable)tag;
                 Console.Write(tag);
                 SB.AppendLine("<Menu Name=\"" + TSMI.Text + "\">");
-                SB.AppendLine("<GraphicMenu Name=\"" + TSMI.Text + "\" ImageWidth=\"" + table.ItemWidth.ToString() + "\" ImageHeight=\"" + table.ItemHeight.ToString() + "\" MinNumberColumns=\"" + table.NumColumns.ToString() + "\">");
+                SB.AppendLine("<GraphicMenu Name=\"" + TSMI.Text + "\" ImageWidth=\"" + table.ItemHeight.ToString() + "\" ImageHeight=\"" + table.ItemWidth.ToString() + "\" MinNumberColumns=\"" + table.NumColumns.ToString() + "\">");
                 foreach (ToolStripMenuItem graphItem in table.graphmenu.Items)
                 {
                     GraphMenuItemData itemData = (GraphMenuItemData)graphItem.Tag;
@@ -2428,8 +2428,12 @@ namespace RWizard
             dialog.Filter = "RWizard applications(*.RWA)|*.rwa";
             dialog.InitialDirectory = ProgramProperties.Workfolder;
             if (dialog.ShowDialog() == DialogResult.Cancel) return;
+            InstallApplication(dialog.FileName);
+        }
 
-            FileInfo applicationArchive = new FileInfo(dialog.FileName);
+        public void InstallApplication(string FileName)
+        {
+            FileInfo applicationArchive = new FileInfo(FileName);
             string versionFileName = applicationArchive.Name.Substring(0, applicationArchive.Name.Length - 4) + ".txt";
             string versionCheckFolder = Application.StartupPath + "/ApplicationsV2/VCheck";
             if (!Directory.Exists(versionCheckFolder)) Directory.CreateDirectory(versionCheckFolder);
@@ -2441,7 +2445,7 @@ namespace RWizard
                 SetWaitInfo("Installing application");
                 ShowWait();
                 List<string> loadedPackages = this.RWizard.EvaluateIntern("library(base)");
-                ZipFile.ExtractToDirectory(dialog.FileName, tempFolder);
+                ZipFile.ExtractToDirectory(FileName, tempFolder);
 
                 if (Directory.Exists(tempFolder + "/Applications"))
                 {

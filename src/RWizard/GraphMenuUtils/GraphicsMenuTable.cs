@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace GraphMenuUtils
@@ -39,14 +41,48 @@ namespace GraphMenuUtils
         public int MargenTotal = 20;
         public SizeModeStyle SizeMode = SizeModeStyle.StrechImage;
 
+        /// <summary>
+        /// Makes the image items of Items the drop-down of Menu and the table Menu's Tag. The sizes,
+        /// columns and size mode are read when the drop-down opens, so they may be set afterwards.
+        /// </summary>
         public static GraphicsMenuTable AddGraphMenuTable(ToolStripMenuItem Menu, List<GraphMenuItemData> Items)
         {
-            throw new NotImplementedException();
+            GraphicsMenuTable table = new GraphicsMenuTable();
+            table.graphmenu = new ToolStripDropDown();
+            table.graphmenu.LayoutStyle = ToolStripLayoutStyle.Table;
+            foreach (GraphMenuItemData data in Items)
+            {
+                ToolStripMenuItem item = new ToolStripMenuItem();
+                item.Image = Image.FromFile(data.ImageFileName);
+                item.DisplayStyle = ToolStripItemDisplayStyle.Image;
+                item.ToolTipText = data.ToolTip;
+                item.Tag = data;
+                table.graphmenu.Items.Add(item);
+            }
+            table.graphmenu.Opening += table.graphmenu_Opening;
+            Menu.DropDown = table.graphmenu;
+            Menu.Tag = table;
+            return table;
         }
 
         public void SetClickEvent(EventHandler Handler)
         {
-            throw new NotImplementedException();
+            foreach (ToolStripItem item in graphmenu.Items)
+            {
+                item.Click += Handler;
+            }
+        }
+
+        private void graphmenu_Opening(object sender, CancelEventArgs e)
+        {
+            ((TableLayoutSettings)graphmenu.LayoutSettings).ColumnCount = NumColumns;
+            graphmenu.ImageScalingSize = new Size(ItemWidth, ItemHeight);
+            foreach (ToolStripItem item in graphmenu.Items)
+            {
+                item.AutoSize = false;
+                item.Size = new Size(ItemWidth + MargenTotal, ItemHeight + MargenTotal);
+                item.ImageScaling = SizeMode == SizeModeStyle.StrechImage ? ToolStripItemImageScaling.SizeToFit : ToolStripItemImageScaling.None;
+            }
         }
     }
 }
