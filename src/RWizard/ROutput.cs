@@ -1,29 +1,68 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 
 namespace RWizard
 {
     /// <summary>
-    /// The output pane.
+    /// The output pane: what R prints, and R's errors in red.
     /// </summary>
-    public class ROutput : UserControl
+    public partial class ROutput : UserControl
     {
         public delegate void ErrorMessageHandler(string FilePath, Color TextColor);
 
+        /// <summary>
+        /// Appends the text of a file (R's ErrorFile.txt) in the given colour; RWizardMainForm's
+        /// file watcher invokes it.
+        /// </summary>
         public ErrorMessageHandler ErrorMessageDelegate;
         public RWizardEngine Engine = null;
         public RWizardMainForm MainForm = null;
         public RPackages rPackages = null;
 
+        public ROutput()
+        {
+            InitializeComponent();
+            ErrorMessageDelegate = AppendFileText;
+        }
+
+        private void AppendFileText(string FilePath, Color TextColor)
+        {
+            string text;
+            using (StreamReader reader = new StreamReader(new FileStream(FilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                text = reader.ReadToEnd();
+            }
+            AppendText(text, TextColor);
+        }
+
+        /// <summary>
+        /// Appends text at the end of the pane in the given colour and scrolls to it.
+        /// </summary>
+        public void AppendText(string Text, Color TextColor)
+        {
+            if (richTextBoxOutput.InvokeRequired)
+            {
+                richTextBoxOutput.Invoke(new Action<string, Color>(AppendText), Text, TextColor);
+                return;
+            }
+            richTextBoxOutput.SelectionStart = richTextBoxOutput.TextLength;
+            richTextBoxOutput.SelectionLength = 0;
+            richTextBoxOutput.SelectionColor = TextColor;
+            richTextBoxOutput.AppendText(Text);
+            richTextBoxOutput.SelectionColor = richTextBoxOutput.ForeColor;
+            richTextBoxOutput.ScrollToCaret();
+        }
+
         public void SetFont(int Size)
         {
-            throw new NotImplementedException();
+            richTextBoxOutput.Font = new Font(richTextBoxOutput.Font.FontFamily, Size);
         }
 
         public void Clear()
         {
-            throw new NotImplementedException();
+            richTextBoxOutput.Clear();
         }
     }
 }
