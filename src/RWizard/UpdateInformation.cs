@@ -5,13 +5,19 @@ using System.Windows.Forms;
 namespace RWizard
 {
     /// <summary>
-    /// Lists the available updates and new applications.
+    /// Lists the available updates and new applications; each list only when its flag is set.
     /// </summary>
-    public class UpdateInformation : Form
+    public partial class UpdateInformation : Form
     {
         public UpdateInformation(List<string> Updates, List<string> NewApplications, bool ShowUpdates, bool ShowNewApplications)
         {
-            throw new NotImplementedException();
+            InitializeComponent();
+            textBoxUpdates.Text = string.Concat(Updates);
+            textBoxNewApplications.Text = string.Concat(NewApplications);
+            labelUpdates.Visible = ShowUpdates;
+            textBoxUpdates.Visible = ShowUpdates;
+            labelNewApplications.Visible = ShowNewApplications;
+            textBoxNewApplications.Visible = ShowNewApplications;
         }
     }
 }

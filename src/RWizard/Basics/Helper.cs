@@ -4,6 +4,7 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Windows.Forms;
+using System.Xml;
 using RWizard;
 
 namespace Basics
@@ -89,9 +90,37 @@ namespace Basics
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// Reads the update file: &lt;Products&gt;&lt;Product Name Description&gt;&lt;Version Number Description&gt;
+        /// &lt;Update Number Description/&gt;&lt;/Version&gt;&lt;/Product&gt;&lt;/Products&gt;.
+        /// </summary>
         public static List<UIProduct> ParseUpdateXMLFile(string FileName)
         {
-            throw new NotImplementedException();
+            XmlDocument document = new XmlDocument();
+            document.Load(FileName);
+            List<UIProduct> products = new List<UIProduct>();
+            foreach (XmlElement productNode in document.DocumentElement.SelectNodes("Product"))
+            {
+                UIProduct product = new UIProduct();
+                product.Name = productNode.GetAttribute("Name");
+                product.Description = productNode.GetAttribute("Description");
+                foreach (XmlElement versionNode in productNode.SelectNodes("Version"))
+                {
+                    UIVersion version = new UIVersion();
+                    version.Number = versionNode.GetAttribute("Number");
+                    version.Description = versionNode.GetAttribute("Description");
+                    foreach (XmlElement updateNode in versionNode.SelectNodes("Update"))
+                    {
+                        UIUpdate update = new UIUpdate();
+                        update.Number = updateNode.GetAttribute("Number");
+                        update.Description = updateNode.GetAttribute("Description");
+                        version.Updates.Add(update);
+                    }
+                    product.Versions.Add(version);
+                }
+                products.Add(product);
+            }
+            return products;
         }
     }
 }
