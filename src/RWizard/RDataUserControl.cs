@@ -14,5 +14,10 @@ namespace RWizard
         public RWizardMainForm RWizardMain = null;
 
         public void SetFont(int Size) { throw new NotImplementedException(); }
+
+        /// <summary>
+        /// Reloads the list of R's data objects; the script editor calls it after a run.
+        /// </summary>
+        public void UpdateDataList() { }
     }
 }

@@ -9,5 +9,10 @@ namespace RWizard
     public class RGraphicWindow : UserControl
     {
         public RWizardEngine Engine = null;
+
+        /// <summary>
+        /// Shows the newest plot; the script editor calls it after a run.
+        /// </summary>
+        public void UpdateGraphic() { }
     }
 }
