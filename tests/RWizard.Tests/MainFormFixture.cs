@@ -23,7 +23,8 @@ namespace RWizard.Tests
             ProgramProperties.Save();
             foreach (string package in CorePackages) Directory.CreateDirectory(ProgramProperties.RCoreManFolder + "/" + package);
             RWizardMainForm form = new RWizardMainForm(null);
-            form.CreateControl();
+            form.Show();
+            Application.DoEvents();
             return form;
         }
 
