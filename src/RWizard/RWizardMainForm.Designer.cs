@@ -728,7 +728,7 @@ namespace RWizard
         private ToolStripMenuItem installPackagesRequiredByRWizardToolStripMenuItem;
         private ToolStripMenuItem testToolStripMenuItem;
         private ToolStripMenuItem checkForUpdatesToolStripMenuItem;
-        private ToolStripMenuItem rWizardApplicationsV2ToolStripMenuItem;
+        public ToolStripMenuItem rWizardApplicationsV2ToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripMenuItem installExtrafontsToolStripMenuItem;
         public ToolStripMenuItem rWizardApplicationsToolStripMenuItem;
