@@ -5,15 +5,33 @@ using System.Windows.Forms;
 namespace RWizard
 {
     /// <summary>
-    /// Builds an R formula from a list of names.
+    /// Builds an R formula from a list of names: a response, ~, then the checked terms joined
+    /// with + or *.
     /// </summary>
-    public class CreateFormulaForm : Form
+    public partial class CreateFormulaForm : Form
     {
         public CreateFormulaForm(List<string> Args)
         {
-            throw new NotImplementedException();
+            InitializeComponent();
+            foreach (string Name in Args)
+            {
+                comboBoxResponse.Items.Add(Name);
+                checkedListBoxTerms.Items.Add(Name);
+            }
+            if (Args.Count > 0) comboBoxResponse.SelectedIndex = 0;
+            comboBoxOperator.SelectedIndex = 0;
         }
 
-        public string GetFormula() { throw new NotImplementedException(); }
+        /// <summary>
+        /// For example response y, terms a and b and operator + give "y ~ a + b". Without a
+        /// response the formula is one-sided ("~ a + b").
+        /// </summary>
+        public string GetFormula()
+        {
+            List<string> Terms = new List<string>();
+            foreach (object Term in checkedListBoxTerms.CheckedItems) Terms.Add(Term.ToString());
+            string Response = comboBoxResponse.SelectedIndex == -1 ? "" : comboBoxResponse.SelectedItem.ToString() + " ";
+            return Response + "~ " + string.Join(" " + comboBoxOperator.SelectedItem.ToString() + " ", Terms);
+        }
     }
 }

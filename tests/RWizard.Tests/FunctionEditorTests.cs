@@ -1,0 +1,88 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using Xunit;
+
+namespace RWizard.Tests
+{
+    public class FunctionEditorTests
+    {
+        /// <summary>
+        /// A manual of fn with the variant fn(x, y = 2, data, method) written by hand.
+        /// </summary>
+        static RFunctionMan Manual()
+        {
+            RFunctionVariant variant = new RFunctionVariant { Name = "fn(x, y = 2, data, method)", Arguments = new List<RFunctionArg>() };
+            foreach (string name in new[] { "x", "y", "data", "method" }) variant.Arguments.Add(new RFunctionArg { Name = name });
+            variant.Arguments[1].DefaultValue = "2";
+            return new RFunctionMan { NameSection = "fn", Package = "pkg", Variants = new List<RFunctionVariant> { variant } };
+        }
+
+        static RWFunctionEditor Editor(RWizardApplicationsFunction fn, Hashtable values)
+        {
+            return new RWFunctionEditor(Manual(), new List<string>(), values, "", null, fn.RequiredArguments, fn, "", true, new List<string>(), new List<string>(), new List<string>(), null, false);
+        }
+
+        [Fact]
+        public void RequiredArgumentLeftEmptyIsNamedThenFilledIsWritten()
+        {
+            RWizardApplicationsFunction fn = new RWizardApplicationsFunction { Name = "fn" };
+            fn.RequiredArguments.Add("x");
+            RWFunctionEditor editor = Editor(fn, new Hashtable());
+            Assert.Equal("x", editor.CheckRequired());
+            editor.dataGridViewArguments.Rows[0].Cells[1].Value = "3";
+            Assert.Equal("", editor.CheckRequired());
+            Assert.Equal("fn(x = 3)", editor.GetCommand());
+        }
+
+        [Fact]
+        public void ValueSetChosenInSelectValueDialogBecomesTheValue()
+        {
+            RWizardApplicationsFunction fn = new RWizardApplicationsFunction { Name = "fn" };
+            fn.Arguments.Add(new RWizardApplicationGenericArgument { Name = "method", Viewer = "ValueSet", AllowMultiSelect = true, PosibleValues = new ArgumentPossibleValues(true, new ArrayList { "a", "b", "c" }) });
+            RWFunctionEditor editor = Editor(fn, new Hashtable());
+            SelectValueDialog dialog = (SelectValueDialog)editor.CreateViewerDialog("method");
+            dialog.checkedListBoxValues.SetItemChecked(2, true);
+            dialog.checkedListBoxValues.SetItemChecked(0, true);
+            editor.SetValueFromDialog("method", dialog);
+            Assert.Equal("fn(method = c(\"c\",\"a\"))", editor.GetCommand());
+        }
+
+        [Fact]
+        public void FormulaFromCreateFormulaFormGivesTheValueSetItsOperators()
+        {
+            CreateFormulaForm form = new CreateFormulaForm(new List<string> { "y", "a", "b" });
+            form.checkedListBoxTerms.SetItemChecked(1, true);
+            form.checkedListBoxTerms.SetItemChecked(2, true);
+            form.comboBoxOperator.SelectedIndex = 1;
+            Assert.Equal("y ~ a * b", form.GetFormula());
+
+            SelectValueDialog dialog = new SelectValueDialog(true, true, true);
+            dialog.checkedListBoxValues.Items.AddRange(new object[] { "w", "u", "v" });
+            dialog.comboBoxVectorFormula.SelectedIndex = 1;
+            dialog.SetFormula(form.GetFormula());
+            for (int i = 0; i < 3; i++) dialog.checkedListBoxValues.SetItemChecked(i, true);
+            Assert.Equal("w~u*v", dialog.GetValues());
+        }
+
+        [Fact]
+        public void OkRaisesCommandWithPreCommandsPresetsAndReadOnlyArguments()
+        {
+            RWizardApplicationsFunction fn = new RWizardApplicationsFunction { Name = "fn" };
+            fn.PreCommands.AddRange(new[] { "library(pkg)", "d <- iris" });
+            fn.ArgumentsToSet.Add(new KeyValuePair<string, string>("method", "\"m\""));
+            fn.ReadOnlyArguments.Add("method");
+            fn.DataArguments.Add("data");
+            RWFunctionEditor editor = Editor(fn, new Hashtable { { "y", "5" } });
+            editor.SetValue("data", "subset(d, x > 1)");
+            Assert.Equal(" x > 1", editor.labelFilter.Text);
+            Assert.True(editor.dataGridViewArguments.Rows[3].Cells[1].ReadOnly);
+            Assert.False(editor.dataGridViewArguments.Rows[0].Cells[1].ReadOnly);
+            string[] created = null;
+            editor.CommandCreated += (s, c) => created = c;
+            typeof(RWFunctionEditor).GetMethod("btAccept_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { null, null });
+            string nl = System.Environment.NewLine;
+            Assert.Equal(new[] { "library(pkg)" + nl + "d <- iris" + nl, "pkg", "subset(d, x > 1)", "fn(y = 5, data = subset(d, x > 1), method = \"m\")" }, created);
+        }
+    }
+}
