@@ -5,8 +5,15 @@ using Xunit;
 
 namespace RWizard.Tests
 {
-    public class FunctionEditorTests
+    public class FunctionEditorTests : IClassFixture<EngineFixture>
     {
+        private readonly EngineFixture F;
+
+        public FunctionEditorTests(EngineFixture Fixture)
+        {
+            F = Fixture;
+        }
+
         /// <summary>
         /// A manual of fn with the variant fn(x, y = 2, data, method) written by hand.
         /// </summary>
@@ -83,6 +90,68 @@ namespace RWizard.Tests
             typeof(RWFunctionEditor).GetMethod("btAccept_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { null, null });
             string nl = System.Environment.NewLine;
             Assert.Equal(new[] { "library(pkg)" + nl + "d <- iris" + nl, "pkg", "subset(d, x > 1)", "fn(y = 5, data = subset(d, x > 1), method = \"m\")" }, created);
+        }
+    
+        [Fact]
+        public void DataSetFromRAndItsValuesChosenInSelectVariableDialog()
+        {
+            F.Engine.EvaluateIntern("dv <- data.frame(g = c('a', 'b', 'a'), n = c(1, 2, 3))");
+            RWizardApplicationsFunction fn = new RWizardApplicationsFunction { Name = "fn" };
+            fn.Arguments.Add(new RWizardApplicationGenericArgument { Name = "method", Viewer = "DataValuesViewer", SecondValueField = "data", AllowMultiSelect = true });
+            RWFunctionEditor editor = Editor(fn, new Hashtable { { "data", "dv" } });
+            editor.RWizard = F.Engine;
+            editor.ShowData = true;
+            editor.FillDataSets();
+            Assert.Equal("dv", editor.comboBoxData.SelectedItem);
+            editor.ShowDataRows();
+            Assert.Equal(3, editor.dataGridViewData.Rows.Count);
+            Assert.Equal("b", editor.dataGridViewData.Rows[1].Cells[0].Value);
+
+            SelectVariableDialog dialog = (SelectVariableDialog)editor.CreateViewerDialog("method");
+            System.Windows.Forms.TreeView tree = (System.Windows.Forms.TreeView)dialog.Controls.Find("treeView1", true)[0];
+            Assert.Equal(new[] { "g", "n" }, new[] { tree.Nodes[0].Text, tree.Nodes[1].Text });
+            Assert.Equal(2, tree.Nodes[0].Nodes.Count);
+            tree.Nodes[0].Nodes[1].Checked = true;
+            tree.Nodes[1].Nodes[2].Checked = true;
+            editor.SetValueFromDialog("method", dialog);
+            Assert.Equal("fn(data = dv, method = c(\"b\", 3))", editor.GetCommand());
+        }
+
+        [Fact]
+        public void DescriptionIsInTheCurrentManualExtensionsLanguageWhenItHasOne()
+        {
+            RFunctionMan manual = Manual();
+            manual.Variants[0].Arguments[0].Description = "the x";
+            manual.Variants[0].Arguments[0].SetDescription("Spanish", "la x");
+            manual.Variants[0].Arguments[1].Description = "the y";
+            string extension = ProgramProperties.CurrentManualExtension;
+            try
+            {
+                ProgramProperties.CurrentManualExtension = "Spanish";
+                RWFunctionEditor editor = new RWFunctionEditor(manual, new List<string>(), new Hashtable(), "", null, new List<string>(), null, "", false, new List<string>(), new List<string>(), new List<string>(), null, false);
+                Assert.Equal("la x", editor.dataGridViewArguments.Rows[0].Cells[3].Value);
+                Assert.Equal("the y", editor.dataGridViewArguments.Rows[1].Cells[3].Value);
+            }
+            finally
+            {
+                ProgramProperties.CurrentManualExtension = extension;
+            }
+        }
+
+        [Fact]
+        public void NestedEditorWritesTheCalledFunctionWithItsPresetsAndRaisesNothing()
+        {
+            RWizardApplicationsFunction called = new RWizardApplicationsFunction { Name = "fn" };
+            called.ArgumentsToSet.Add(new KeyValuePair<string, string>("y", "7"));
+            RWizardApplicationsFunction fn = new RWizardApplicationsFunction { Name = "fn" };
+            fn.FunctionArguments.Add(new RWizardApplicationsFunctionFunctionArgument { Name = "method", Function = called });
+            RWFunctionEditor nested = Editor(fn, new Hashtable()).CreateNestedEditor(fn.FunctionArguments[0], Manual());
+            bool raised = false;
+            nested.CommandCreated += (s, c) => raised = true;
+            typeof(RWFunctionEditor).GetMethod("btAccept_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(nested, new object[] { null, null });
+            Assert.False(raised);
+            Assert.Equal(System.Windows.Forms.DialogResult.OK, nested.DialogResult);
+            Assert.Equal("fn(y = 7)", nested.GetCommand());
         }
     }
 }
