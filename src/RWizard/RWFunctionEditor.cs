@@ -145,8 +145,13 @@ namespace RWizard
             foreach (RFunctionArg Arg in Arguments)
             {
                 if (HiddenArguments.Contains(Arg.Name)) continue;
-                string Description = Arg.GetDescription(ProgramProperties.CurrentManualExtension);
-                if (Description == "") Description = Arg.Description;
+                // Only the current manual extension's descriptions are applied to the manuals, so a
+                // language other than "_default" is that extension's.
+                string Description = Arg.Description;
+                foreach (string Language in Arg.GetLanguages())
+                {
+                    if (Language != "_default") { Description = Arg.GetDescription(Language); break; }
+                }
                 DataGridViewRow Row = dataGridViewArguments.Rows[dataGridViewArguments.Rows.Add(Arg.Name, GetValue(Arg.Name), Arg.DefaultValue, Description)];
                 Row.Cells[1].ReadOnly = ReadOnlyArguments.Contains(Arg.Name);
                 if (RequiredArguments.Contains(Arg.Name)) Row.Cells[0].Style.ForeColor = Color.Red;

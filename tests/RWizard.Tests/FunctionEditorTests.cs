@@ -124,18 +124,9 @@ namespace RWizard.Tests
             manual.Variants[0].Arguments[0].Description = "the x";
             manual.Variants[0].Arguments[0].SetDescription("Spanish", "la x");
             manual.Variants[0].Arguments[1].Description = "the y";
-            string extension = ProgramProperties.CurrentManualExtension;
-            try
-            {
-                ProgramProperties.CurrentManualExtension = "Spanish";
-                RWFunctionEditor editor = new RWFunctionEditor(manual, new List<string>(), new Hashtable(), "", null, new List<string>(), null, "", false, new List<string>(), new List<string>(), new List<string>(), null, false);
-                Assert.Equal("la x", editor.dataGridViewArguments.Rows[0].Cells[3].Value);
-                Assert.Equal("the y", editor.dataGridViewArguments.Rows[1].Cells[3].Value);
-            }
-            finally
-            {
-                ProgramProperties.CurrentManualExtension = extension;
-            }
+            RWFunctionEditor editor = new RWFunctionEditor(manual, new List<string>(), new Hashtable(), "", null, new List<string>(), null, "", false, new List<string>(), new List<string>(), new List<string>(), null, false);
+            Assert.Equal("la x", editor.dataGridViewArguments.Rows[0].Cells[3].Value);
+            Assert.Equal("the y", editor.dataGridViewArguments.Rows[1].Cells[3].Value);
         }
 
         [Fact]
