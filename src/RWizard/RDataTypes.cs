@@ -5,6 +5,12 @@ namespace RWizard
     /// </summary>
     public enum RDataTypes
     {
-        Unknown
+        Unknown,
+        DataFrame,
+        Matrix,
+        Vector,
+        List,
+        Factor,
+        Function
     }
 }
