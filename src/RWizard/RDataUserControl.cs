@@ -53,7 +53,6 @@ namespace RWizard
             foreach (string line in lines)
             {
                 int space = line.IndexOf(' ');
-                if (space < 0) continue;
                 DataInfo info = new DataInfo();
                 info.VarName = line.Substring(space + 1);
                 Enum.TryParse(line.Substring(0, space), out info.DataType);
