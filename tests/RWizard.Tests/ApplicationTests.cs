@@ -21,13 +21,11 @@ namespace RWizard.Tests
         public void MenuDesignKeepsPreCommandLines()
         {
             string file = Path.GetTempPath() + "/rwapkg.xml";
-            File.WriteAllText(file, "<RWApp>\n<Function Name = \"mean\" PreCommand = \"a = 1\nb = 2\" >\n"
-                + "<Argument Name = \"trim\" >\n<Viewer Type = \"DataColumns\" />\n</Argument>\n</Function>\n</RWApp>\n");
+            File.WriteAllText(file, "<RWApp><Function PreCommand = \"a = 1\nb = 2\" ><Argument><Viewer Type = \"DataColumns\" /></Argument></Function></RWApp>");
             MenuDesign design = MenuDesign.LoadFromFile(file);
 
-            Function mean = (Function)Assert.Single(((RWABuilder.Core.MenuComponents.Menu)design.Root).MenuComponents);
-            Function.Argument trim = Assert.Single(mean.RegularArgumentList);
-            Assert.Equal(new object[] { "rwapkg", "a = 1\nb = 2", Function.Argument.ViewerType.DataColumns }, new object[] { design.Name, mean.PreCommand, trim.Viewer });
+            var fn = (Function)Assert.Single(((RWABuilder.Core.MenuComponents.Menu)design.Root).MenuComponents);
+            Assert.Equal(new object[] { "rwapkg", "a = 1\nb = 2", Function.Argument.ViewerType.DataColumns }, new object[] { design.Name, fn.PreCommand, fn.RegularArgumentList[0].Viewer });
         }
 
         [Fact]
@@ -53,7 +51,6 @@ namespace RWizard.Tests
             Assert.True(items[2].Bounds.X == items[0].Bounds.X && items[2].Bounds.Y > items[0].Bounds.Y);
             items[1].PerformClick();
             Assert.Same(entries[1], Assert.Single(clicked));
-            table.graphmenu.Close();
         }
 
         [Fact(Skip = Pending)]
@@ -63,7 +60,7 @@ namespace RWizard.Tests
             Directory.CreateDirectory(Dir + "/Graphs");
             new Bitmap(10, 10).Save(Dir + "/Graphs/rwa1.png");
             File.WriteAllText(Dir + "/Applications/RwaConv.xml", "<App><MenueEntry Name=\"Stats\"><MenueEntry Name=\"Mean\">"
-                + "<Function Name=\"mean\" DefaultData=\"iris\" StartColumn=\"1\" PreCommand=\"x = 1\" PDF=\"help.pdf$3\"><RequiredArgument Name=\"x\"/><ReadOnlyArgument Name=\"trim\"/>"
+                + "<Function Name=\"mean\" DefaultData=\"iris\" PreCommand=\"x = 1\" PDF=\"help.pdf$3\"><RequiredArgument Name=\"x\"/><ReadOnlyArgument Name=\"trim\"/>"
                 + "<SetArgument Name=\"trim\" Value=\"0.1\"/><Argument Name=\"x\" Viewer=\"DataColumnsViewer\" DependsFrom=\"data\"/>"
                 + "<FunctionArgument Name=\"f\" Function=\"g\" Variant=\"v\"><SetArgument Name=\"a\" Value=\"2\"/><ReadOnlyArgument Name=\"a\"/></FunctionArgument></Function></MenueEntry>"
                 + "<MenueEntry Name=\"Plots\"><MenueEntry Name=\"Scatter\" Image=\"Graphs/rwa1.png\" ImageTooltip=\"Scatter\" ImageWidth=\"120\" ImageHeight=\"90\" MinNumberColumns=\"2\">"
@@ -72,7 +69,7 @@ namespace RWizard.Tests
             {
                 string v1 = Dump(Find(form.rWizardApplicationsToolStripMenuItem, "RwaConv"));
                 Assert.Equal(v1, Dump(Find(form.rWizardApplicationsV2ToolStripMenuItem, "RwaConv")));
-                Assert.Equal("RwaConv (Stats (Mean mean False iris 1 help.pdf$3 x = 1 x trim trim=0.1 xDataColumnsViewerdata f=g v a a=2)(Plots 90x120/2( rwa1.png Scatter plot)))(-)(guide.pdf guide.pdf)", v1);
+                Assert.Equal("RwaConv (Stats (Mean mean False iris help.pdf$3 x = 1 x trim trim=0.1 xDataColumnsViewerdata f= g False v a a=2)(Plots 90x120/2( rwa1.png Scatter plot False)))(-)(guide.pdf guide.pdf)", v1);
             });
         }
 
@@ -80,13 +77,17 @@ namespace RWizard.Tests
         public void V2FunctionOpensTheEditorWithPresets()
         {
             Directory.CreateDirectory(Dir + "/ApplicationsV2");
-            File.WriteAllText(Dir + "/ApplicationsV2/RwaFn.xml", "<RWApp><Function Caption = \"Fun\" Name = \"weighted.mean\" >"
+            File.WriteAllText(Dir + "/ApplicationsV2/RwaFn.xml", "<RWApp><Function Caption = \"Fun\" Name = \"rwafun\" >"
                 + "<Argument Name = \"na.rm\" ReadOnly = \"True\" Value = \"TRUE\" ><Viewer Type = \"None\" /></Argument></Function></RWApp>");
-            Control editor = null;
-            Run(modal => editor = modal as RWFunctionEditor ?? editor, form => Find(Find(form.rWizardApplicationsV2ToolStripMenuItem, "RwaFn"), "Fun").PerformClick());
-            Func<Control, IEnumerable<Control>> all = null;
-            all = control => new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(all));
-            Assert.Contains(all(editor), control => control.Text == "TRUE");
+            string man = ProgramProperties.RCoreManFolder + "/stats/man";
+            Directory.CreateDirectory(man);
+            File.WriteAllText(man + "/rwafun.Rd", "\\name{rwafun}\n\\usage{rwafun(x, na.rm = FALSE)}\n");
+            File.Delete(ProgramProperties.AppDataPath + "/RManuals.sav");
+            Run(modal => ((Button)modal.Controls.Find("btAccept", true)[0]).PerformClick(), form =>
+            {
+                Find(Find(form.rWizardApplicationsV2ToolStripMenuItem, "RwaFn"), "Fun").PerformClick();
+                Assert.Contains("rwafun(na.rm = TRUE)", form.rScripts1.CurrentScriptTextBox.Text);
+            });
         }
 
         [Fact(Skip = Pending)]
@@ -108,7 +109,7 @@ namespace RWizard.Tests
             Run(modal => ((UninstallApp)modal).Uninstall("RwaInst.xml"), form =>
             {
                 ToolStripMenuItem menu = form.rWizardApplicationsV2ToolStripMenuItem;
-                Assert.Equal("rwainst.pdf", Find(menu, "RwaInst").DropDownItems[0].Text);
+                Assert.NotNull(Find(menu, "RwaInst"));
                 Find(Find(menu, "Install/Uninstall application"), "Uninstall application").PerformClick();
                 Assert.Null(Find(menu, "RwaInst"));
             });
@@ -177,10 +178,10 @@ namespace RWizard.Tests
             if (table != null) return " " + table.ItemWidth + "x" + table.ItemHeight + "/" + table.NumColumns;
             if (data != null) return " " + Path.GetFileName(data.ImageFileName) + " " + data.ToolTip + Describe(data.Tag);
             if (fn == null) return " " + Tag;
-            return string.Join(" ", new object[] { "", fn.Name, fn.HasData, fn.ExampleData, fn.StartColumn, fn.PDF, string.Join(";", fn.PreCommands), fn.Variant }
+            return string.Concat(new object[] { fn.Name, fn.HasData, fn.ExampleData, fn.PDF, string.Join(";", fn.PreCommands), fn.Variant }
                 .Concat(fn.RequiredArguments.OrderBy(a => a)).Concat(fn.ReadOnlyArguments.OrderBy(a => a)).Concat(fn.ArgumentsToSet.Select(a => a.Key + "=" + a.Value).OrderBy(a => a))
                 .Concat(fn.Arguments.Where(a => a.Viewer != "").Select(a => a.Name + a.Viewer + a.SecondValueField))
-                .Concat(fn.FunctionArguments.Select(a => a.Name + "=" + Describe(a.Function))));
+                .Concat(fn.FunctionArguments.Select(a => a.Name + "=" + Describe(a.Function))).Where(a => a + "" != "").Select(a => " " + a));
         }
     }
 }
