@@ -155,7 +155,7 @@ namespace RWABuilder.Core
         private static int ReadInt(XmlElement Element, string Attribute, int Default)
         {
             if (!Element.HasAttribute(Attribute)) return Default;
-            return int.Parse(Element.GetAttribute(Attribute).Trim());
+            return int.Parse(Element.GetAttribute(Attribute));
         }
     }
 }
