@@ -6,8 +6,11 @@ namespace RWizard
     /// <summary>
     /// Chooses the installed packages loaded at start.
     /// </summary>
-    public class AutoLoadPackages : Form
+    public partial class AutoLoadPackages : Form
     {
-        public CheckedListBox checkedListBox1 = new CheckedListBox();
+        public AutoLoadPackages()
+        {
+            InitializeComponent();
+        }
     }
 }

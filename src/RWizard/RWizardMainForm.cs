@@ -1312,7 +1312,7 @@ namespace RWizard
             SetWaitInfo("installing package from local .zip file");
             ShowWait();
             OpenFileDialog dialog = new OpenFileDialog();
-            dialog.Filter = "*.zip|*.zip";
+            dialog.Filter = "*.zip;*.tar.gz|*.zip;*.tar.gz";
             dialog.InitialDirectory = ProgramProperties.Workfolder.Replace('/', '\\');
             if (dialog.ShowDialog() == DialogResult.Cancel)
             {
