@@ -8,9 +8,12 @@ namespace ModestRLibrary
     /// </summary>
     public static class Helper
     {
+        /// <summary>
+        /// The decimal separator of the current culture.
+        /// </summary>
         public static string GetDecimalSeparator()
         {
-            throw new NotImplementedException();
+            return CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
         }
     }
 }
