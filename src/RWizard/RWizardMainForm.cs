@@ -207,6 +207,7 @@ namespace RWizard
             rScripts1.RCommandReference = rCommandReference1;
             rScripts1.rGraphicWindow = rGraphicWindow1;
             rScripts1.AddNewScript("", "Script1", "");
+            rScripts1.toolStripComboBoxEvalMethod.SelectedIndexChanged += toolStripComboBoxEvalMethod_SelectedIndexChanged;
             rScripts1.toolStripComboBoxEvalMethod.SelectedIndex = ProgramProperties.EagerParse;
 
             rDataUserControl1.Engine = this.RWizard;

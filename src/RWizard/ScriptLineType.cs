@@ -5,6 +5,11 @@ namespace RWizard
     /// </summary>
     public enum ScriptLineType
     {
-        Unknown
+        Unknown,
+        Library,
+        Function,
+        Assignment,
+        Loop,
+        IfElse
     }
 }
