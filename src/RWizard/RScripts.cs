@@ -275,10 +275,9 @@ namespace RWizard
                     continue;
                 }
                 if (IsIncomplete(expression)) continue;
-                RWizardEngine.bErrorOcurred = false;
-                Engine.Evaluate(expression, ShowCommand, true, ROutput);
+                bool failed = Engine.Evaluate(expression, ShowCommand, true, ROutput);
                 expression = "";
-                if (StopOnError && RWizardEngine.bErrorOcurred) return;
+                if (StopOnError && failed) return;
             }
             if (expression != "") Engine.Evaluate(expression, ShowCommand, true, ROutput);
         }

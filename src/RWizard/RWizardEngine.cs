@@ -130,19 +130,22 @@ namespace RWizard
         /// <summary>
         /// Runs the command as R's console does: with ShowCommand the command is echoed with "> "
         /// and "+ " prompts, with ShowOutput what R prints goes to Output. An error sets
-        /// bErrorOcurred and is written to ErrorFile.txt in ProgramProperties.AppDataPath.
+        /// bErrorOcurred and is written to ErrorFile.txt in ProgramProperties.AppDataPath; the result
+        /// tells whether R reported an error.
         /// </summary>
-        public void Evaluate(string Command, bool ShowCommand, bool ShowOutput, ROutput Output)
+        public bool Evaluate(string Command, bool ShowCommand, bool ShowOutput, ROutput Output)
         {
             List<string> errors;
             string printed = R.Console(Command, ShowCommand, out errors);
             if (ShowOutput && Output != null && printed != "") Output.AppendText(printed, Color.Black);
             R.Evaluate("if (dev.cur() > 1) { .rw_dev <- dev.cur(); dev.copy(png, " + Quote(ProgramProperties.AppDataPath + "/RplotCurrent.png") + ", width = 600, height = 500); dev.off(); dev.set(.rw_dev); rm(.rw_dev) }");
+            bool failed = errors.Exists(e => e.StartsWith("Error"));
             if (errors.Count > 0)
             {
-                if (errors.Exists(e => e.StartsWith("Error"))) bErrorOcurred = true;
+                if (failed) bErrorOcurred = true;
                 File.WriteAllText(ProgramProperties.AppDataPath + "/ErrorFile.txt", string.Join("\n", errors) + "\n");
             }
+            return failed;
         }
 
         public void setWorkingFolder(string Folder)

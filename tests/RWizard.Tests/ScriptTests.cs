@@ -25,6 +25,8 @@ namespace RWizard.Tests
 
         public void Dispose()
         {
+            Scripts.rDataUC.Dispose();
+            Scripts.rGraphicWindow.Dispose();
             Scripts.Dispose();
         }
 
@@ -159,6 +161,26 @@ namespace RWizard.Tests
                 Assert.Equal("xy <- 1\nb <- a + a\n", Scripts.CurrentScriptTextBox.Text);
                 dialog.textBoxFind.Text = "q";
                 Assert.False(dialog.FindNext());
+            }
+        }
+    }
+
+    public class ScriptMainFormTests
+    {
+        [Fact(Skip = "needs the whole main form")]
+        public void TheComboChangesEvaluationMethodThroughTheMainFormsHandler()
+        {
+            RWizardMainForm main = MainFormFixture.Start();
+            try
+            {
+                main.rScripts1.toolStripComboBoxEvalMethod.SelectedIndex = 3;
+                Assert.Equal(EvaluationMethod.ScriptMode, main.rScripts1.EvaluationMethod);
+                main.rScripts1.toolStripComboBoxEvalMethod.SelectedIndex = 1;
+                Assert.Equal(EvaluationMethod.Eager, main.rScripts1.EvaluationMethod);
+            }
+            finally
+            {
+                MainFormFixture.Close(main);
             }
         }
     }
