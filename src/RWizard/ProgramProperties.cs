@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Xml;
+using ICSharpCode.SharpZipLib.Zip;
 
 namespace RWizard
 {
@@ -62,6 +63,14 @@ namespace RWizard
         public static string ManualExtensionsFolder
         {
             get { return ManualBasePath + "/ManualExtensions"; }
+        }
+
+        /// <summary>
+        /// The current manual extension, unpacked: one folder per package of &lt;topic&gt;.Rd files.
+        /// </summary>
+        public static string CurrentManualExtensionFolder
+        {
+            get { return ManualExtensionsFolder + "/_Current"; }
         }
 
         private static string SettingsFile
@@ -131,11 +140,15 @@ namespace RWizard
         }
 
         /// <summary>
-        /// Makes the named manual extension current ("_default": none).
+        /// Makes the named manual extension current ("_default": none) by unpacking its .manex into
+        /// CurrentManualExtensionFolder; with Reload the command reference parses the manuals again.
         /// </summary>
         public static void SetUsedManualExtension(string Name, bool Reload)
         {
             CurrentManualExtension = Name;
+            if (Directory.Exists(CurrentManualExtensionFolder)) Directory.Delete(CurrentManualExtensionFolder, true);
+            if (ManualExtensions.ContainsKey(Name)) new FastZip().ExtractZip((string)ManualExtensions[Name], CurrentManualExtensionFolder, null);
+            if (Reload) GlobalVarClass.MainForm.rCommandReference1.ReloadPackageManuals();
         }
     }
 }

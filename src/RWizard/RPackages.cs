@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using ICSharpCode.SharpZipLib.GZip;
 
 namespace RWizard
 {
@@ -21,7 +22,17 @@ namespace RWizard
         }
 
         public static List<string> GetPackagesRequiredByRWizard() { throw new NotImplementedException(); }
-        public static void Decompress(FileInfo File) { throw new NotImplementedException(); }
+        /// <summary>
+        /// Unpacks a .gz file into the file beside it without the .gz ending.
+        /// </summary>
+        public static void Decompress(FileInfo File)
+        {
+            using (FileStream Input = File.OpenRead())
+            using (FileStream Output = System.IO.File.Create(File.FullName.Substring(0, File.FullName.Length - File.Extension.Length)))
+            {
+                GZip.Decompress(Input, Output, false);
+            }
+        }
         public void InstallLibraries(List<string> Packages, bool b1, RWizardMainForm MainForm, bool b2, ref bool Failed, bool b3) { throw new NotImplementedException(); }
         public void InstallManuals(List<string> Manuals, string BaseURL, bool b1, RWizardMainForm MainForm) { throw new NotImplementedException(); }
         public void ShowInstallPackagesDialog(RWizardMainForm MainForm, List<string> Packages, Hashtable RequiredByApplications) { throw new NotImplementedException(); }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Tar;
 using RWizard;
 
 namespace Basics
@@ -84,9 +85,27 @@ namespace Basics
             return dialog.FileName;
         }
 
+        /// <summary>
+        /// Reads an object written by SaveObjectToFile.
+        /// </summary>
+        public static object LoadObjectFromFile(string FileName)
+        {
+            using (FileStream stream = new FileStream(FileName, FileMode.Open))
+            {
+                return new BinaryFormatter().Deserialize(stream);
+            }
+        }
+
+        /// <summary>
+        /// Unpacks a .tar file into the folder.
+        /// </summary>
         public static void ExtractTar(string TarFile, string OutputFolder)
         {
-            throw new NotImplementedException();
+            using (FileStream stream = File.OpenRead(TarFile))
+            using (TarArchive archive = TarArchive.CreateInputTarArchive(stream, Encoding.UTF8))
+            {
+                archive.ExtractContents(OutputFolder);
+            }
         }
 
         public static List<UIProduct> ParseUpdateXMLFile(string FileName)
