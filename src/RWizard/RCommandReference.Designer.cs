@@ -49,14 +49,7 @@ namespace RWizard
             this.buttonOpen = new System.Windows.Forms.Button();
             this.richTextBoxManual = new RWizard.RichTextBoxLinks();
             this.tabControl1.SuspendLayout();
-            this.tabPageFunctions.SuspendLayout();
-            this.tabPageContent.SuspendLayout();
-            this.tabPageTopics.SuspendLayout();
-            this.panelWeb.SuspendLayout();
-            this.splitContainer1.Panel1.SuspendLayout();
-            this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
-            this.panelButtons.SuspendLayout();
             this.SuspendLayout();
             // 
             // labelTitle
@@ -73,7 +66,6 @@ namespace RWizard
             this.tabControl1.Controls.Add(this.tabPageTopics);
             this.tabControl1.Dock = System.Windows.Forms.DockStyle.Top;
             this.tabControl1.Name = "tabControl1";
-            this.tabControl1.SelectedIndex = 0;
             this.tabControl1.Size = new System.Drawing.Size(261, 160);
             // 
             // tabPageFunctions
@@ -193,7 +185,7 @@ namespace RWizard
             this.buttonOpen.Dock = System.Windows.Forms.DockStyle.Left;
             this.buttonOpen.Name = "buttonOpen";
             this.buttonOpen.Text = "Open";
-            this.buttonOpen.Click += new System.EventHandler(this.buttonOpen_Click);
+            this.buttonOpen.Click += new System.EventHandler(this.listBoxResults_DoubleClick);
             // 
             // richTextBoxManual
             // 
@@ -211,16 +203,7 @@ namespace RWizard
             this.Name = "RCommandReference";
             this.Size = new System.Drawing.Size(261, 500);
             this.tabControl1.ResumeLayout(false);
-            this.tabPageFunctions.ResumeLayout(false);
-            this.tabPageFunctions.PerformLayout();
-            this.tabPageContent.ResumeLayout(false);
-            this.tabPageContent.PerformLayout();
-            this.tabPageTopics.ResumeLayout(false);
-            this.panelWeb.ResumeLayout(false);
-            this.splitContainer1.Panel1.ResumeLayout(false);
-            this.splitContainer1.Panel2.ResumeLayout(false);
             this.splitContainer1.ResumeLayout(false);
-            this.panelButtons.ResumeLayout(false);
             this.ResumeLayout(false);
         }
 

@@ -241,7 +241,7 @@ namespace RWizard
                 return;
             }
             IncludeArguments(Result.Man);
-            RWFunctionEditor Editor = new RWFunctionEditor(Result.Man, new List<string>(), new Hashtable(), "", this, new List<string>(), null, "", true, new List<string>(), new List<string>(), new List<string>(), DataUC, false);
+            RWFunctionEditor Editor = new RWFunctionEditor(Result.Man, new List<string>(), new Hashtable(), Result.Variant.Name, this, new List<string>(), null, "", true, new List<string>(), new List<string>(), new List<string>(), DataUC, false);
             Editor.RWizard = RWizardEngine;
             Editor.CommandCreated += (sender, C) => CommandCreated?.Invoke(this, C);
             Editor.HelpRequested += (sender, C) => HelpRequested?.Invoke(this, C);
@@ -284,11 +284,6 @@ namespace RWizard
         private void listBoxResults_DoubleClick(object sender, EventArgs e)
         {
             if (listBoxResults.SelectedItem != null) OpenResult((RFnSearchResult)listBoxResults.SelectedItem);
-        }
-
-        private void buttonOpen_Click(object sender, EventArgs e)
-        {
-            listBoxResults_DoubleClick(sender, e);
         }
 
         private void buttonHelp_Click(object sender, EventArgs e)

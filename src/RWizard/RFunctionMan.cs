@@ -64,7 +64,9 @@ namespace RWizard
             Title = OneLine(Section(@"\title"));
             Description = OneLine(Section(@"\description"));
             Examples = Regex.Replace(Section(@"\examples"), @"\\(dontrun|donttest|dontshow|testonly)", "").Replace("\\%", "%").Replace("\n ", "\n").Trim();
-            IsDataSet = Section(@"\docType") == "data";
+            string Usage = Plain(Section(@"\usage"));
+            // The core package datasets marks its data sets with the keyword only.
+            IsDataSet = Section(@"\docType") == "data" || (RdReader.ExtractSections(Text, @"\keyword", true).Contains("datasets") && !Usage.Contains("("));
             foreach (string Alias in RdReader.ExtractSections(Text, @"\alias", true)) Aliases.Add(Alias);
             foreach (Match Link in Regex.Matches(Section(@"\seealso"), @"\\link(?:\[([^\]]*)\])?\{([^{}]*)\}"))
             {
@@ -90,7 +92,7 @@ namespace RWizard
             RdReader Extension = null;
             string ExtensionFile = ProgramProperties.CurrentManualExtensionFolder + "/" + Package + "/" + NameSection + ".Rd";
             if (File.Exists(ExtensionFile)) Extension = new RdReader(ExtensionFile);
-            foreach (string Statement in Split(Plain(Section(@"\usage")), '\n').Where(p => p != ""))
+            foreach (string Statement in Split(Usage, '\n').Where(p => p != ""))
             {
                 RFunctionVariant Variant = new RFunctionVariant();
                 Variant.Name = Regex.Replace(Statement, @"\s+", " ");

@@ -12,7 +12,7 @@ namespace RWizard.Tests
 {
     public class CommandReferenceTests : IDisposable
     {
-        private string OldBase = ProgramProperties.ManualBasePath;
+        private string OldBase;
         private string Temp = Path.Combine(Path.GetTempPath(), "rwcr" + Guid.NewGuid().ToString("N"));
         private const string MyFun = "\\name{myfun}\n\\alias{myfun}\n\\title{My function}\n\\description{Computes \\code{myfun} of \\emph{x}. % comment\n}\n"
             + "\\usage{\nmyfun(x, type = \"a\", \\dots)\n\\method{myfun}{b}(x, y)\n}\n\\arguments{\n\\item{x}{the data}\n\\item{type, y}{the kind}\n}\n"
@@ -20,9 +20,10 @@ namespace RWizard.Tests
 
         public CommandReferenceTests()
         {
+            ProgramProperties.Load(false);
+            OldBase = ProgramProperties.ManualBasePath;
             ProgramProperties.ManualBasePath = Temp + "/Manuals";
             Directory.CreateDirectory(ProgramProperties.ManualExtensionsFolder);
-            Directory.CreateDirectory(ProgramProperties.AppDataPath);
             File.Delete(ProgramProperties.AppDataPath + "/RManuals.sav");
         }
 
@@ -80,6 +81,29 @@ namespace RWizard.Tests
         }
 
         [Fact]
+        public void CoreManualsWrittenForStatsFindLmByNameAndContent()
+        {
+            ROutput Output = new ROutput();
+            Output.CreateControl();
+            RCommandReference Reference = NewReference();
+            Reference.RWizardEngine = new RWizardEngine(ProgramProperties.RPath, Output, Temp + "/none");
+            try
+            {
+                new RCorePackagesDownloader(Reference, null).WriteManuals(new[] { "stats" });
+            }
+            finally
+            {
+                Reference.RWizardEngine.Close();
+            }
+            Reference.LoadPackageManuals();
+            Assert.Equal("stats", Reference.listBoxRCorePackages.Items.Cast<RPackage>().Single().Name);
+            Reference.SearchByName("lm");
+            Assert.Equal("lm (stats)", Results(Reference)[0]);
+            Reference.SearchByContent("fitting LINEAR models");
+            Assert.Contains("lm (stats)", Results(Reference));
+        }
+
+        [Fact]
         public void LocalTarGzManualShowsItsPackage()
         {
             WritePackage(Temp + "/src");
@@ -95,6 +119,15 @@ namespace RWizard.Tests
             Assert.Equal("mydata", Package.DataSets.Single().NameSection);
             Reference.SearchByName("fun");
             Assert.Equal(new[] { "myfun (mypkg)", "otherfun (mypkg)" }, Results(Reference));
+            Reference.listBoxResults.SelectedIndex = 0;
+            Assert.EndsWith("See also:\notherfun  ", Reference.richTextBoxManual.Text);
+            Reference.OpenTopic("otherfun");
+            Assert.Equal("otherfun(z = 1)", ((RFnSearchResult)Reference.listBoxResults.SelectedItem).Variant.Name);
+            string[] Created = null;
+            Reference.CommandCreated += (sender, C) => Created = C;
+            Reference.SearchByName("mydata");
+            Reference.OpenResult((RFnSearchResult)Reference.listBoxResults.Items[0]);
+            Assert.Equal(new[] { "mydata", "mypkg" }, Created);
         }
 
         [Fact]
