@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using ICSharpCode.SharpZipLib.GZip;
 using System.IO.Compression;
 using System.Net;
 using System.Text.RegularExpressions;
@@ -34,7 +35,17 @@ namespace RWizard
             return new List<string> { "extrafont" };
         }
 
-        public static void Decompress(FileInfo File) { throw new NotImplementedException(); }
+        /// <summary>
+        /// Unpacks a .gz file into the file beside it without the .gz ending.
+        /// </summary>
+        public static void Decompress(FileInfo File)
+        {
+            using (FileStream Input = File.OpenRead())
+            using (FileStream Output = System.IO.File.Create(File.FullName.Substring(0, File.FullName.Length - File.Extension.Length)))
+            {
+                GZip.Decompress(Input, Output, false);
+            }
+        }
 
         /// <summary>
         /// R's vector of the repository (repos and type arguments of R's package functions).
