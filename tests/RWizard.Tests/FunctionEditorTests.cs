@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
@@ -90,6 +91,26 @@ namespace RWizard.Tests
             typeof(RWFunctionEditor).GetMethod("btAccept_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { null, null });
             string nl = System.Environment.NewLine;
             Assert.Equal(new[] { "library(pkg)" + nl + "d <- iris" + nl, "pkg", "subset(d, x > 1)", "fn(y = 5, data = subset(d, x > 1), method = \"m\")" }, created);
+        }
+
+        [Fact]
+        public void MainFormInsertsTheCreatedCommandIntoTheScript()
+        {
+            RWizardMainForm main = MainFormFixture.Start();
+            try
+            {
+                RWizardApplicationsFunction fn = new RWizardApplicationsFunction { Name = "fn" };
+                fn.PreCommands.Add("d <- iris");
+                RWFunctionEditor editor = Editor(fn, new Hashtable { { "y", "5" } });
+                editor.CommandCreated += (EventHandler<string[]>)System.Delegate.CreateDelegate(typeof(EventHandler<string[]>), main, "FnEditor_CommandCreated");
+                typeof(RWFunctionEditor).GetMethod("btAccept_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { null, null });
+                Assert.Equal("d <- iris" + System.Environment.NewLine + "fn(y = 5)\n", main.rScripts1.CurrentScriptTextBox.Text);
+                Assert.EndsWith("*", ((System.Windows.Forms.TabPage)main.rScripts1.CurrentScriptTextBox.Tag).Text);
+            }
+            finally
+            {
+                MainFormFixture.Close(main);
+            }
         }
     
         [Fact]

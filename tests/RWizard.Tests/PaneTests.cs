@@ -101,20 +101,32 @@ namespace RWizard.Tests
         }
 
         [Fact]
-        public void WorkingFolderListsANewFile()
+        public void WorkingFolderListsANewFileAndOpensAnRFileAsAScript()
         {
+            RWizardMainForm main = MainFormFixture.Start();
             string folder = Path.Combine(Path.GetTempPath(), "wf" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             string old = ProgramProperties.Workfolder;
-            ProgramProperties.Workfolder = folder;
-            RWorkingDirectoryBrowser browser = new RWorkingDirectoryBrowser();
-            browser.UpdateWorkingDirectory();
-            Assert.Empty(browser.listBoxFiles.Items);
-            File.WriteAllText(folder + "/a.R", "x <- 1\n");
-            browser.UpdateWorkingDirectory();
-            ProgramProperties.Workfolder = old;
-            Assert.Equal(new object[] { "a.R" }, browser.listBoxFiles.Items.Cast<object>());
-            Directory.Delete(folder, true);
+            try
+            {
+                ProgramProperties.Workfolder = folder;
+                RWorkingDirectoryBrowser browser = main.rWorkingDirBrowser1;
+                browser.UpdateWorkingDirectory();
+                Assert.Empty(browser.listBoxFiles.Items);
+                File.WriteAllText(folder + "/a.R", "x <- 1\n");
+                browser.UpdateWorkingDirectory();
+                Assert.Equal(new object[] { "a.R" }, browser.listBoxFiles.Items.Cast<object>());
+                browser.listBoxFiles.SelectedIndex = 0;
+                typeof(RWorkingDirectoryBrowser).GetMethod("listBoxFiles_DoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(browser, new object[] { null, EventArgs.Empty });
+                Assert.Equal("x <- 1\n", main.rScripts1.CurrentScriptTextBox.Text);
+                Assert.Equal(new object[] { "a.R", false, folder + "/a.R" }, (object[])((TabPage)main.rScripts1.CurrentScriptTextBox.Tag).Tag);
+            }
+            finally
+            {
+                ProgramProperties.Workfolder = old;
+                MainFormFixture.Close(main);
+                Directory.Delete(folder, true);
+            }
         }
     }
 }

@@ -167,7 +167,7 @@ namespace RWizard.Tests
 
     public class ScriptMainFormTests
     {
-        [Fact(Skip = "needs the whole main form")]
+        [Fact]
         public void TheComboChangesEvaluationMethodThroughTheMainFormsHandler()
         {
             RWizardMainForm main = MainFormFixture.Start();
