@@ -60,6 +60,18 @@ namespace RWizard.Tests
         }
 
         [Fact]
+        public void ManualInstallShowsThePackageInTheCommandReference()
+        {
+            RCommandReference reference = new RCommandReference(null, null);
+            reference.RExtensionPackagesManualFolder = ProgramProperties.RExtensionPackagesFolder;
+            F.Packages.RCommandRef = reference;
+            F.Packages.InstallManuals(new List<string> { "usdm" }, RPackages.CranBaseURL, false, null);
+            Assert.Contains("usdm", reference.listBoxExtensionPackages.Items.Cast<RPackage>().Select(p => p.Name));
+            ArrayList variants = new ArrayList();
+            Assert.Equal("usdm", reference.SearchCommand2("vif", "", ref variants).Package);
+        }
+
+        [Fact]
         public void InstallDialogListsTheRepositoryPackagesAndFilters()
         {
             PackageListDialog dialog = F.Packages.InstallPackagesDialogCRAN(new List<string> { "usdm" }, new Hashtable());
