@@ -14,7 +14,6 @@ namespace RWizard.Tests
 {
     public class ApplicationTests : IDisposable
     {
-        const string Pending = "needs the whole main form";
         static readonly string Dir = Application.StartupPath;
 
         [Fact]
@@ -53,7 +52,7 @@ namespace RWizard.Tests
             Assert.Same(entries[1], Assert.Single(clicked));
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void V1ConvertedToV2GivesTheSameMenu()
         {
             Directory.CreateDirectory(Dir + "/Applications");
@@ -73,7 +72,7 @@ namespace RWizard.Tests
             });
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void V2FunctionOpensTheEditorWithPresets()
         {
             Directory.CreateDirectory(Dir + "/ApplicationsV2");
@@ -90,7 +89,7 @@ namespace RWizard.Tests
             });
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void RwaInstallsAndUninstalls()
         {
             string archive = Path.GetTempPath() + "/RwaInst_v1.0.rwa";
