@@ -207,6 +207,7 @@ namespace RWizard
             rScripts1.RCommandReference = rCommandReference1;
             rScripts1.rGraphicWindow = rGraphicWindow1;
             rScripts1.AddNewScript("", "Script1", "");
+            rScripts1.toolStripComboBoxEvalMethod.SelectedIndexChanged += toolStripComboBoxEvalMethod_SelectedIndexChanged;
             rScripts1.toolStripComboBoxEvalMethod.SelectedIndex = ProgramProperties.EagerParse;
 
             rDataUserControl1.Engine = this.RWizard;
@@ -1327,7 +1328,7 @@ namespace RWizard
             SetWaitInfo("installing package from local .zip file");
             ShowWait();
             OpenFileDialog dialog = new OpenFileDialog();
-            dialog.Filter = "*.zip|*.zip";
+            dialog.Filter = "*.zip;*.tar.gz|*.zip;*.tar.gz";
             dialog.InitialDirectory = ProgramProperties.Workfolder.Replace('/', '\\');
             if (dialog.ShowDialog() == DialogResult.Cancel)
             {
