@@ -10,9 +10,7 @@ namespace RWizard.Tests
     /// </summary>
     public class StartTests
     {
-        const string Pending = "needs the whole main form";
-
-        [Fact(Skip = Pending)]
+        [Fact]
         public void MainWindowComesUpWithPanesFirstScriptAndRunningR()
         {
             RWizardMainForm main = MainFormFixture.Start();
@@ -34,7 +32,7 @@ namespace RWizard.Tests
             }
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void AcceptedPreferencesChangeFontFolderAndSeparatorAndSurviveSaveAndLoad()
         {
             RWizardMainForm main = MainFormFixture.Start();
@@ -74,7 +72,7 @@ namespace RWizard.Tests
             }
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void WindowSizeDialogAppliesAFixedSizeToThePanes()
         {
             RWizardMainForm main = MainFormFixture.Start();
@@ -102,7 +100,7 @@ namespace RWizard.Tests
             }
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void ClosingSavesTheSettingsAndTheManuals()
         {
             RWizardMainForm main = MainFormFixture.Start();
