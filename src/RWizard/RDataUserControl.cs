@@ -80,7 +80,7 @@ namespace RWizard
             if (Info.Control != dataGridViewData) return;
             string csvFile = ProgramProperties.AppDataPath + "/RData.csv";
             if (File.Exists(csvFile)) File.Delete(csvFile);
-            Engine.EvaluateIntern("local({ x <- as.data.frame(get(" + RWizardEngine.Quote(Info.VarName) + ", envir = globalenv())); "
+            Engine.EvaluateIntern("local({ x <- as.data.frame(get(" + RWizardEngine.Quote(Info.VarName) + ", envir = globalenv()), nm = " + RWizardEngine.Quote(Info.VarName) + "); "
                 + "write.csv(x[seq_len(min(nrow(x), " + ProgramProperties.DataLimitRows + ")), seq_len(min(ncol(x), " + ProgramProperties.DataLimitColumns + ")), drop = FALSE], "
                 + RWizardEngine.Quote(csvFile) + ") })");
             if (!File.Exists(csvFile)) return;

@@ -17,9 +17,15 @@ namespace RWizard
         /// file watcher invokes it.
         /// </summary>
         public ErrorMessageHandler ErrorMessageDelegate;
+        /// <summary>
+        /// How many times ErrorMessageDelegate has shown the file; a run in RGui mode waits for it.
+        /// </summary>
+        public int ErrorMessagesShown = 0;
         public RWizardEngine Engine = null;
         public RWizardMainForm MainForm = null;
         public RPackages rPackages = null;
+
+        private DateTime ShownWriteTime = default(DateTime);
 
         public ROutput()
         {
@@ -29,12 +35,18 @@ namespace RWizard
 
         private void AppendFileText(string FilePath, Color TextColor)
         {
+            // A write that truncates the file first is reported twice, and the watcher may read the
+            // time between the two; here, on the thread that wrote it, the write is complete.
+            DateTime writeTime = File.GetLastWriteTime(FilePath);
+            if (writeTime == ShownWriteTime) return;
+            ShownWriteTime = writeTime;
             string text;
             using (StreamReader reader = new StreamReader(new FileStream(FilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
             {
                 text = reader.ReadToEnd();
             }
             AppendText(text, TextColor);
+            ErrorMessagesShown++;
         }
 
         /// <summary>

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using Basics;
 
@@ -30,7 +32,7 @@ namespace RWizard
         public bool FnTreeNeedsUpdate = false;
         public EvaluationMethod EvaluationMethod = EvaluationMethod.Parse;
 
-        private const string ScriptFilter = "R Scripts(*.R)|*.r|Text Documents(*.txt)|*.txt|All Files(*.*)|*.*";
+        private const string ScriptFilter = "R Scripts(*.R)|*.R;*.r|Text Documents(*.txt)|*.txt|All Files(*.*)|*.*";
         private int ScriptCount = 0;
         private int FontSize = 10;
 
@@ -275,11 +277,35 @@ namespace RWizard
                     continue;
                 }
                 if (IsIncomplete(expression)) continue;
-                bool failed = Engine.Evaluate(expression, ShowCommand, true, ROutput);
+                bool failed = EvaluateExpression(expression, ShowCommand);
                 expression = "";
                 if (StopOnError && failed) return;
             }
-            if (expression != "") Engine.Evaluate(expression, ShowCommand, true, ROutput);
+            if (expression != "") EvaluateExpression(expression, ShowCommand);
+        }
+
+        /// <summary>
+        /// Runs one expression. In RGui mode (ShowCommand) the errors and warnings it writes to R's
+        /// ErrorFile.txt are shown by the main form's file watcher before the next expression runs
+        /// and writes the file again, so that each message follows its own expression's output.
+        /// </summary>
+        private bool EvaluateExpression(string Expression, bool ShowCommand)
+        {
+            string errorFile = ProgramProperties.AppDataPath + "/ErrorFile.txt";
+            DateTime written = File.GetLastWriteTime(errorFile);
+            int shown = ROutput.ErrorMessagesShown;
+            bool failed = Engine.Evaluate(Expression, ShowCommand, true, ROutput);
+            if (ShowCommand && RConsole.ConsoleOutputEnabled && File.GetLastWriteTime(errorFile) != written)
+            {
+                // The watcher's thread shows the file through Invoke, which needs this thread's messages.
+                Stopwatch waiting = Stopwatch.StartNew();
+                while (ROutput.ErrorMessagesShown == shown && waiting.ElapsedMilliseconds < 2000)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(5);
+                }
+            }
+            return failed;
         }
 
         /// <summary>

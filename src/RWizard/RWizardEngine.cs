@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using RDotNet;
 
 namespace RWizard
@@ -131,7 +132,8 @@ namespace RWizard
         /// Runs the command as R's console does: with ShowCommand the command is echoed with "> "
         /// and "+ " prompts, with ShowOutput what R prints goes to Output. An error sets
         /// bErrorOcurred and is written to ErrorFile.txt in ProgramProperties.AppDataPath; the result
-        /// tells whether R reported an error.
+        /// tells whether R reported an error. The working-folder pane, when handed over, is listed
+        /// again afterwards, as the run may have written files.
         /// </summary>
         public bool Evaluate(string Command, bool ShowCommand, bool ShowOutput, ROutput Output)
         {
@@ -144,6 +146,11 @@ namespace RWizard
             {
                 if (failed) bErrorOcurred = true;
                 File.WriteAllText(ProgramProperties.AppDataPath + "/ErrorFile.txt", string.Join("\n", errors) + "\n");
+            }
+            if (RWorkingDirBrowser != null)
+            {
+                if (RWorkingDirBrowser.InvokeRequired) RWorkingDirBrowser.Invoke(new MethodInvoker(RWorkingDirBrowser.UpdateWorkingDirectory));
+                else RWorkingDirBrowser.UpdateWorkingDirectory();
             }
             return failed;
         }

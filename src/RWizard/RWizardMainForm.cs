@@ -736,9 +736,12 @@ namespace RWizard
         {
             if (!RConsole.ConsoleOutputEnabled) return;
             FileInfo errorFile = new FileInfo(e.FullPath);
-            if (DT == errorFile.LastWriteTime) return;
-            RWizardEngine.bErrorOcurred = true;
-            DT = errorFile.LastWriteTime;
+            lock (FileSystemWatcherErrorFile)
+            {
+                if (DT == errorFile.LastWriteTime) return;
+                RWizardEngine.bErrorOcurred = true;
+                DT = errorFile.LastWriteTime;
+            }
             try
             {
                 rOutput1.Invoke(rOutput1.ErrorMessageDelegate, new object[] { e.FullPath, Color.Red });

@@ -86,6 +86,7 @@ namespace RWizard.Tests
             F.Engine.Evaluate("d3 <- 1:4", false, true, F.Output);
             Data.toolStripButtonRefresh.PerformClick();
             Assert.Equal(4, Data.dataGridViewData.Rows.Count);
+            Assert.Equal(new[] { "", "d3" }, Data.dataGridViewData.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
         }
 
         [Fact]
@@ -101,7 +102,7 @@ namespace RWizard.Tests
         }
 
         [Fact]
-        public void WorkingFolderListsANewFileAndOpensAnRFileAsAScript()
+        public void WorkingFolderListsAFileWrittenByARunAndOpensAnRFileAsAScript()
         {
             RWizardMainForm main = MainFormFixture.Start();
             string folder = Path.Combine(Path.GetTempPath(), "wf" + Guid.NewGuid().ToString("N"));
@@ -113,8 +114,9 @@ namespace RWizard.Tests
                 RWorkingDirectoryBrowser browser = main.rWorkingDirBrowser1;
                 browser.UpdateWorkingDirectory();
                 Assert.Empty(browser.listBoxFiles.Items);
-                File.WriteAllText(folder + "/a.R", "x <- 1\n");
-                browser.UpdateWorkingDirectory();
+                main.RWizard.setWorkingFolder(folder);
+                main.rScripts1.CurrentScriptTextBox.Text = "writeLines('x <- 1', 'a.R')";
+                main.rScripts1.Execute_Click(null, EventArgs.Empty);
                 Assert.Equal(new object[] { "a.R" }, browser.listBoxFiles.Items.Cast<object>());
                 browser.listBoxFiles.SelectedIndex = 0;
                 typeof(RWorkingDirectoryBrowser).GetMethod("listBoxFiles_DoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(browser, new object[] { null, EventArgs.Empty });

@@ -183,5 +183,31 @@ namespace RWizard.Tests
                 MainFormFixture.Close(main);
             }
         }
+
+        [Fact]
+        public void AnRGuiRunShowsEachErrorAndWarningOnceAfterItsExpression()
+        {
+            RWizardMainForm main = MainFormFixture.Start();
+            try
+            {
+                main.rOutput1.Clear();
+                main.rScripts1.CurrentScriptTextBox.Text = "log(\"a\")\nprint(111)\nas.integer(\"x\")\nsqrt(\"b\")\nprint(222)\n";
+                main.rScripts1.EvaluationMethod = EvaluationMethod.RGui;
+                main.rScripts1.Execute_Click(null, EventArgs.Empty);
+                // A second event of the watcher for the last write would come within this time.
+                for (int n = 0; n < 50; n++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                Assert.Equal("> log(\"a\")\nError in log(\"a\") : non-numeric argument to mathematical function\n> print(111)\n[1] 111\n"
+                    + "> as.integer(\"x\")\n[1] NA\nWarning message:\nNAs introduced by coercion\n"
+                    + "> sqrt(\"b\")\nError in sqrt(\"b\") : non-numeric argument to mathematical function\n> print(222)\n[1] 222\n", main.rOutput1.richTextBoxOutput.Text);
+            }
+            finally
+            {
+                MainFormFixture.Close(main);
+            }
+        }
     }
 }
