@@ -3,7 +3,7 @@
 set -u
 cd "$(dirname "$0")"
 need=""
-for p in mono-complete xvfb xauth libgdiplus r-base-core gcc; do
+for p in mono-complete xvfb xauth libgdiplus r-base-core gcc xdg-utils; do
     dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then

@@ -12,6 +12,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net;
+using System.Security;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -1205,7 +1206,7 @@ namespace RWizard
 
         private void rWizardWebSiteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start("http://www.rwizard-home.example/RWizard");
+            Process.Start("xdg-open", "http://www.rwizard-home.example/RWizard");
         }
 
         private void installPackageManualFromLocaltargzToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1913,7 +1914,7 @@ namespace RWizard
             string pdfFolder = Application.StartupPath + "/PDF/";
             string pdfFile = pdfFolder + item.Tag.ToString();
             if (!IsInsideFolder(pdfFolder, pdfFile) || !File.Exists(pdfFile)) return;
-            Process.Start(pdfFile, "");
+            Process.Start("xdg-open", "\"" + pdfFile + "\"");
         }
 
         private static bool IsInsideFolder(string baseFolder, string path)
@@ -2165,8 +2166,8 @@ namespace RWizard
         private void WriteFunctionToXML(RWizardApplicationsFunction Fn, string FnName, string Caption, StringBuilder SB)
         {
             string attributes = "";
-            attributes = attributes + "Caption = \"" + Caption + "\" ";
-            attributes = attributes + "Name = \"" + Fn.Name + "\" ";
+            attributes = attributes + "Caption = \"" + SecurityElement.Escape(Caption) + "\" ";
+            attributes = attributes + "Name = \"" + SecurityElement.Escape(Fn.Name) + "\" ";
             attributes = attributes + "HasData = \"" + Fn.HasData.ToString() + "\" ";
             attributes = attributes + "DataHeader = \"" + Fn.DataHeader.ToString() + "\" ";
             attributes = attributes + "RemoveQuotationMarks = \"" + Fn.RemoveQutoationMarks.ToString() + "\" ";
@@ -2176,13 +2177,13 @@ namespace RWizard
                 if (i != 0) preCommand += "\n";
                 preCommand += Fn.PreCommands[i];
             }
-            if (!string.IsNullOrWhiteSpace(preCommand)) attributes = attributes + "PreCommand = \"" + preCommand + "\" ";
+            if (!string.IsNullOrWhiteSpace(preCommand)) attributes = attributes + "PreCommand = \"" + SecurityElement.Escape(preCommand) + "\" ";
             SB.AppendLine("<Function " + attributes + ">");
 
             if (!string.IsNullOrWhiteSpace(Fn.ExampleData))
             {
                 string dataAttributes = "";
-                dataAttributes = dataAttributes + "Name = \"" + Fn.ExampleData + "\" ";
+                dataAttributes = dataAttributes + "Name = \"" + SecurityElement.Escape(Fn.ExampleData) + "\" ";
                 if (Fn.StartColumn != -1) dataAttributes = dataAttributes + "StartColumn = \"" + Fn.StartColumn.ToString() + "\" ";
                 if (Fn.EndColumn != -1) dataAttributes = dataAttributes + "EndColumn = \"" + Fn.EndColumn.ToString() + "\" ";
                 SB.AppendLine("<ExampleData " + dataAttributes + "> ");
@@ -2194,12 +2195,12 @@ namespace RWizard
                 string[] pdfParts = Fn.PDF.Split('$');
                 if (pdfParts.Length == 1)
                 {
-                    SB.AppendLine("<PDF Name=\"" + pdfParts[0] + "\"> ");
+                    SB.AppendLine("<PDF Name=\"" + SecurityElement.Escape(pdfParts[0]) + "\"> ");
                     SB.AppendLine("</PDF>");
                 }
                 else
                 {
-                    SB.AppendLine("<PDF Name=\"" + pdfParts[0] + "\" Page= \"" + pdfParts[1] + "\"> ");
+                    SB.AppendLine("<PDF Name=\"" + SecurityElement.Escape(pdfParts[0]) + "\" Page= \"" + SecurityElement.Escape(pdfParts[1]) + "\"> ");
                     SB.AppendLine("</PDF>");
                 }
             }
@@ -2261,12 +2262,12 @@ namespace RWizard
             {
                 Rwa.Function.Argument argument = (Rwa.Function.Argument)entry.Value;
                 string argumentAttributes = "";
-                argumentAttributes = argumentAttributes + "Name = \"" + argument.Name + "\" ";
+                argumentAttributes = argumentAttributes + "Name = \"" + SecurityElement.Escape(argument.Name) + "\" ";
                 argumentAttributes = argumentAttributes + "Required = \"" + argument.IsRequired.ToString() + "\" ";
                 argumentAttributes = argumentAttributes + "ReadOnly = \"" + argument.IsReadOnly.ToString() + "\" ";
                 argumentAttributes = argumentAttributes + "AllowMultiSelect = \"" + argument.AllowMultiselect.ToString() + "\" ";
-                if (!string.IsNullOrWhiteSpace(argument.Value)) argumentAttributes = argumentAttributes + "Value = \"" + argument.Value + "\" ";
-                if (!string.IsNullOrWhiteSpace(argument.DependsFrom)) argumentAttributes = argumentAttributes + "DependsFrom = \"" + argument.DependsFrom + "\" ";
+                if (!string.IsNullOrWhiteSpace(argument.Value)) argumentAttributes = argumentAttributes + "Value = \"" + SecurityElement.Escape(argument.Value) + "\" ";
+                if (!string.IsNullOrWhiteSpace(argument.DependsFrom)) argumentAttributes = argumentAttributes + "DependsFrom = \"" + SecurityElement.Escape(argument.DependsFrom) + "\" ";
                 SB.AppendLine("<Argument " + argumentAttributes + ">");
                 SB.AppendLine("<Viewer Type = \"" + argument.Viewer.ToString() + "\" />");
                 SB.AppendLine("</Argument>");
@@ -2276,9 +2277,9 @@ namespace RWizard
             {
                 RWizardApplicationsFunction calledFunction = functionArgument.Function;
                 string callAttributes = "";
-                callAttributes = callAttributes + "Name = \"" + functionArgument.Name + "\" ";
-                callAttributes = callAttributes + "Function = \"" + calledFunction.Name + "\" ";
-                if (!string.IsNullOrWhiteSpace(calledFunction.Variant)) callAttributes = callAttributes + "Variant = \"" + calledFunction.Variant + "\" ";
+                callAttributes = callAttributes + "Name = \"" + SecurityElement.Escape(functionArgument.Name) + "\" ";
+                callAttributes = callAttributes + "Function = \"" + SecurityElement.Escape(calledFunction.Name) + "\" ";
+                if (!string.IsNullOrWhiteSpace(calledFunction.Variant)) callAttributes = callAttributes + "Variant = \"" + SecurityElement.Escape(calledFunction.Variant) + "\" ";
                 SB.AppendLine("<FunctionArgument " + callAttributes + ">");
 
                 Hashtable callArguments = new Hashtable();
@@ -2337,12 +2338,12 @@ namespace RWizard
                 {
                     Rwa.Function.Argument argument = (Rwa.Function.Argument)entry.Value;
                     string argumentAttributes = "";
-                    argumentAttributes = argumentAttributes + "Name = \"" + argument.Name + "\" ";
+                    argumentAttributes = argumentAttributes + "Name = \"" + SecurityElement.Escape(argument.Name) + "\" ";
                     argumentAttributes = argumentAttributes + "Required = \"" + argument.IsRequired.ToString() + "\" ";
                     argumentAttributes = argumentAttributes + "ReadOnly = \"" + argument.IsReadOnly.ToString() + "\" ";
                     argumentAttributes = argumentAttributes + "AllowMultiSelect = \"" + argument.AllowMultiselect.ToString() + "\" ";
-                    if (!string.IsNullOrWhiteSpace(argument.Value)) argumentAttributes = argumentAttributes + "Value = \"" + argument.Value + "\" ";
-                    if (!string.IsNullOrWhiteSpace(argument.DependsFrom)) argumentAttributes = argumentAttributes + "DependsFrom = \"" + argument.DependsFrom + "\" ";
+                    if (!string.IsNullOrWhiteSpace(argument.Value)) argumentAttributes = argumentAttributes + "Value = \"" + SecurityElement.Escape(argument.Value) + "\" ";
+                    if (!string.IsNullOrWhiteSpace(argument.DependsFrom)) argumentAttributes = argumentAttributes + "DependsFrom = \"" + SecurityElement.Escape(argument.DependsFrom) + "\" ";
                     SB.AppendLine("<Argument " + argumentAttributes + ">");
                     SB.AppendLine("<Viewer Type = \"" + argument.Viewer.ToString() + "\" />");
                     SB.AppendLine("</Argument>");
@@ -2358,7 +2359,7 @@ namespace RWizard
             object tag = TSMI.Tag;
             if (TSMI.DropDownItems.Count > 0 && !(tag is GraphicsMenuTable))
             {
-                SB.AppendLine("<Menu Name=\"" + TSMI.Text + "\">");
+                SB.AppendLine("<Menu Name=\"" + SecurityElement.Escape(TSMI.Text) + "\">");
                 menuOpened = true;
             }
             else if (tag is RWizardApplicationsFunction)
@@ -2369,12 +2370,12 @@ namespace RWizard
             {
                 GraphicsMenuTable table = (GraphicsMenuTable)tag;
                 Console.Write(tag);
-                SB.AppendLine("<Menu Name=\"" + TSMI.Text + "\">");
-                SB.AppendLine("<GraphicMenu Name=\"" + TSMI.Text + "\" ImageWidth=\"" + table.ItemHeight.ToString() + "\" ImageHeight=\"" + table.ItemWidth.ToString() + "\" MinNumberColumns=\"" + table.NumColumns.ToString() + "\">");
+                SB.AppendLine("<Menu Name=\"" + SecurityElement.Escape(TSMI.Text) + "\">");
+                SB.AppendLine("<GraphicMenu Name=\"" + SecurityElement.Escape(TSMI.Text) + "\" ImageWidth=\"" + table.ItemHeight.ToString() + "\" ImageHeight=\"" + table.ItemWidth.ToString() + "\" MinNumberColumns=\"" + table.NumColumns.ToString() + "\">");
                 foreach (ToolStripMenuItem graphItem in table.graphmenu.Items)
                 {
                     GraphMenuItemData itemData = (GraphMenuItemData)graphItem.Tag;
-                    SB.AppendLine("<GraphicEntry Image=\"" + FileNameOf(itemData.ImageFileName) + "\" ImageTooltip=\"" + itemData.ToolTip + "\">");
+                    SB.AppendLine("<GraphicEntry Image=\"" + SecurityElement.Escape(FileNameOf(itemData.ImageFileName)) + "\" ImageTooltip=\"" + SecurityElement.Escape(itemData.ToolTip) + "\">");
                     RWizardApplicationsFunction function = (RWizardApplicationsFunction)itemData.Tag;
                     WriteFunctionToXML(function, function.Name, itemData.ToolTip, SB);
                     SB.AppendLine("</GraphicEntry>");
@@ -2389,7 +2390,7 @@ namespace RWizard
             else
             {
                 Console.WriteLine(tag);
-                SB.AppendLine("<PDF Name=\"" + tag.ToString() + "\"/>");
+                SB.AppendLine("<PDF Name=\"" + SecurityElement.Escape(tag.ToString()) + "\"/>");
             }
 
             foreach (object item in TSMI.DropDownItems)
@@ -2585,6 +2586,7 @@ namespace RWizard
             }
             catch (Exception ex)
             {
+                HideWait();
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 try
                 {

@@ -53,14 +53,14 @@ namespace RWizard.Tests
         }
 
         [Fact]
-        public void V1ConvertedToV2GivesTheSameMenu()
+        public void V1ConvertedToV2GivesTheSameMenuWithRCodeInValues()
         {
             Directory.CreateDirectory(Dir + "/Applications");
             Directory.CreateDirectory(Dir + "/Graphs");
             new Bitmap(10, 10).Save(Dir + "/Graphs/rwa1.png");
             File.WriteAllText(Dir + "/Applications/RwaConv.xml", "<App><MenueEntry Name=\"Stats\"><MenueEntry Name=\"Mean\">"
-                + "<Function Name=\"mean\" DefaultData=\"iris\" PreCommand=\"x = 1\" PDF=\"help.pdf$3\"><RequiredArgument Name=\"x\"/><ReadOnlyArgument Name=\"trim\"/>"
-                + "<SetArgument Name=\"trim\" Value=\"0.1\"/><Argument Name=\"x\" Viewer=\"DataColumnsViewer\" DependsFrom=\"data\"/>"
+                + "<Function Name=\"mean\" DefaultData=\"iris\" PreCommand=\"x &lt;- 1\" PDF=\"help.pdf$3\"><RequiredArgument Name=\"x\"/><ReadOnlyArgument Name=\"trim\"/>"
+                + "<SetArgument Name=\"trim\" Value=\"&quot;a&amp;b&quot;\"/><Argument Name=\"x\" Viewer=\"DataColumnsViewer\" DependsFrom=\"data\"/>"
                 + "<FunctionArgument Name=\"f\" Function=\"g\" Variant=\"v\"><SetArgument Name=\"a\" Value=\"2\"/><ReadOnlyArgument Name=\"a\"/></FunctionArgument></Function></MenueEntry>"
                 + "<MenueEntry Name=\"Plots\"><MenueEntry Name=\"Scatter\" Image=\"Graphs/rwa1.png\" ImageTooltip=\"Scatter\" ImageWidth=\"120\" ImageHeight=\"90\" MinNumberColumns=\"2\">"
                 + "<Function Name=\"plot\"></Function></MenueEntry></MenueEntry></MenueEntry><Separator/><PDF Name=\"guide.pdf\"/></App>");
@@ -68,29 +68,37 @@ namespace RWizard.Tests
             {
                 string v1 = Dump(Find(form.rWizardApplicationsToolStripMenuItem, "RwaConv"));
                 Assert.Equal(v1, Dump(Find(form.rWizardApplicationsV2ToolStripMenuItem, "RwaConv")));
-                Assert.Equal("RwaConv (Stats (Mean mean False iris help.pdf$3 x = 1 x trim trim=0.1 xDataColumnsViewerdata f= g False v a a=2)(Plots 90x120/2( rwa1.png Scatter plot False)))(-)(guide.pdf guide.pdf)", v1);
+                Assert.Equal("RwaConv (Stats (Mean mean False iris help.pdf$3 x <- 1 x trim trim=\"a&b\" xDataColumnsViewerdata f= g False v a a=2)(Plots 90x120/2(Scatter rwa1.png Scatter plot False)))(-)(guide.pdf guide.pdf)", v1);
             });
         }
 
         [Fact]
-        public void V2FunctionOpensTheEditorWithPresets()
+        public void V2FunctionAndGraphicMenuImageOpenTheEditor()
         {
             Directory.CreateDirectory(Dir + "/ApplicationsV2");
+            Directory.CreateDirectory(Dir + "/Graphs");
+            new Bitmap(10, 10).Save(Dir + "/Graphs/rwafn.png");
             File.WriteAllText(Dir + "/ApplicationsV2/RwaFn.xml", "<RWApp><Function Caption = \"Fun\" Name = \"rwafun\" >"
-                + "<Argument Name = \"na.rm\" ReadOnly = \"True\" Value = \"TRUE\" ><Viewer Type = \"None\" /></Argument></Function></RWApp>");
+                + "<Argument Name = \"na.rm\" ReadOnly = \"True\" Value = \"TRUE\" ><Viewer Type = \"None\" /></Argument></Function>"
+                + "<GraphicMenu Name=\"Plots\"><GraphicEntry Image=\"rwafn.png\" ImageTooltip=\"Box\"><Function Name=\"rwafun\"></Function></GraphicEntry></GraphicMenu></RWApp>");
             string man = ProgramProperties.RCoreManFolder + "/stats/man";
             Directory.CreateDirectory(man);
             File.WriteAllText(man + "/rwafun.Rd", "\\name{rwafun}\n\\usage{rwafun(x, na.rm = FALSE)}\n");
             File.Delete(ProgramProperties.AppDataPath + "/RManuals.sav");
-            Run(modal => ((Button)modal.Controls.Find("btAccept", true)[0]).PerformClick(), form =>
+            List<string> editors = new List<string>();
+            Run(modal => { editors.Add(modal.Text); ((Button)modal.Controls.Find("btAccept", true)[0]).PerformClick(); }, form =>
             {
                 Find(Find(form.rWizardApplicationsV2ToolStripMenuItem, "RwaFn"), "Fun").PerformClick();
                 Assert.Contains("rwafun(na.rm = TRUE)", form.rScripts1.CurrentScriptTextBox.Text);
+                form.rScripts1.CurrentScriptTextBox.Text = "";
+                Find(Find(form.rWizardApplicationsV2ToolStripMenuItem, "RwaFn"), "Plots").DropDownItems[0].PerformClick();
+                Assert.Contains("rwafun(", form.rScripts1.CurrentScriptTextBox.Text);
             });
+            Assert.Equal(new[] { "RwaFn-Fun", "RwaFn-Plots-Box" }, editors);
         }
 
         [Fact]
-        public void RwaInstallsAndUninstalls()
+        public void RwaInstallsAndUninstallsAndAFailedInstallLeavesTheWindowEnabled()
         {
             string archive = Path.GetTempPath() + "/RwaInst_v1.0.rwa";
             File.Delete(archive);
@@ -113,6 +121,13 @@ namespace RWizard.Tests
                 Assert.Null(Find(menu, "RwaInst"));
             });
             Assert.Equal(new[] { false, false }, installed.Take(2).Select(file => File.Exists(Dir + file)));
+
+            File.WriteAllText(Path.GetTempPath() + "/Broken_v1.0.rwa", "not a zip");
+            Run(null, form =>
+            {
+                form.InstallApplication(Path.GetTempPath() + "/Broken_v1.0.rwa");
+                Assert.True(form.splitContainer1.Enabled);
+            });
         }
 
         public void Dispose()

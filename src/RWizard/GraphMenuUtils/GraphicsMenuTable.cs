@@ -52,11 +52,14 @@ namespace GraphMenuUtils
             table.graphmenu.LayoutStyle = ToolStripLayoutStyle.Table;
             foreach (GraphMenuItemData data in Items)
             {
-                ToolStripMenuItem item = new ToolStripMenuItem();
+                // The tooltip is the item's name too, as clicks name the entry after it.
+                ToolStripMenuItem item = new ToolStripMenuItem(data.ToolTip);
                 item.Image = Image.FromFile(data.ImageFileName);
                 item.DisplayStyle = ToolStripItemDisplayStyle.Image;
                 item.ToolTipText = data.ToolTip;
                 item.Tag = data;
+                // Under Mono only Menu's own drop-down gives an item its owner item, which the item keeps.
+                Menu.DropDownItems.Add(item);
                 table.graphmenu.Items.Add(item);
             }
             table.graphmenu.Opening += table.graphmenu_Opening;
