@@ -90,6 +90,10 @@ namespace RWizard
                 this.PreCommands.AddRange(AppFunction.PreCommands);
                 foreach (KeyValuePair<string, string> Argument in AppFunction.ArgumentsToSet) Values[Argument.Key] = Argument.Value;
                 if (VariantName == "") VariantName = AppFunction.Variant;
+                // Without a variant, the first one that calls the function itself: a manual page
+                // may describe several functions.
+                RFunctionVariant Own = Man.Variants.Find(V => RFunctionMan.ExtractFuncionVariantName(V.Name) == AppFunction.Name);
+                if (VariantName == "" && Own != null) VariantName = Own.Name;
             }
             int Index = 0;
             foreach (RFunctionVariant V in Man.Variants)
@@ -164,6 +168,8 @@ namespace RWizard
         private void comboBoxVariants_SelectedIndexChanged(object sender, EventArgs e)
         {
             ShowArguments();
+            // The variant chosen in the constructor gets its data sets when the form loads.
+            if (RWizard != null) FillDataSets();
         }
 
         private void dataGridViewArguments_CellValueChanged(object sender, DataGridViewCellEventArgs e)
@@ -244,14 +250,15 @@ namespace RWizard
         /// <summary>
         /// Builds the dialog of the argument's viewer: SelectValueDialog on the possible values
         /// (ValueSet) or on the data set's columns (DataColumnsViewer), SelectVariableDialog on the
-        /// columns and their distinct values (DataValuesViewer), ColorDialog or FontDialog. Null for
-        /// arguments typed as text (no viewer, TaxTree, Map).
+        /// columns and their distinct values (DataValuesViewer), ColorDialog or FontDialog. An
+        /// argument without one of these viewers that has a value set in the manual (its manual
+        /// extension) gets SelectValueDialog on those values, written as they are. Null for
+        /// arguments typed as text.
         /// </summary>
         public object CreateViewerDialog(string Name)
         {
             RWizardApplicationGenericArgument Arg = GetAppArgument(Name);
-            if (Arg == null) return null;
-            switch (Arg.Viewer)
+            if (Arg != null) switch (Arg.Viewer)
             {
                 case "ValueSet":
                     return CreateValueDialog(Arg, Arg.PosibleValues == null ? new ArrayList() : Arg.PosibleValues.Values, true);
@@ -279,6 +286,7 @@ namespace RWizard
                 case "FontPicker":
                     return new FontDialog();
             }
+            if (Man.ValueSets.ContainsKey(Name)) return CreateValueDialog(new RWizardApplicationGenericArgument { RemoveQutos = true }, new ArrayList(Man.ValueSets[Name]), false);
             return null;
         }
 

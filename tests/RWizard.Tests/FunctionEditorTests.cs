@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Xunit;
 
@@ -54,6 +55,42 @@ namespace RWizard.Tests
             dialog.checkedListBoxValues.SetItemChecked(0, true);
             editor.SetValueFromDialog("method", dialog);
             Assert.Equal("fn(method = c(\"c\",\"a\"))", editor.GetCommand());
+        }
+
+        [Fact]
+        public void ManualValueSetChosenInSelectValueDialogBecomesTheValueAsWritten()
+        {
+            RFunctionMan manual = Manual();
+            manual.ValueSets["method"] = new List<string> { "\"a\"", "\"b\"" };
+            RWFunctionEditor editor = new RWFunctionEditor(manual, new List<string>(), new Hashtable(), "", null, new List<string>(), null, "", false, new List<string>(), new List<string>(), new List<string>(), null, false);
+            Assert.Null(editor.CreateViewerDialog("x"));
+            SelectValueDialog dialog = (SelectValueDialog)editor.CreateViewerDialog("method");
+            dialog.listBox1.SelectedIndex = 1;
+            editor.SetValueFromDialog("method", dialog);
+            Assert.Equal("fn(method = \"b\")", editor.GetCommand());
+        }
+
+        [Fact]
+        public void ApplicationFunctionStartsOnTheVariantThatCallsIt()
+        {
+            RFunctionMan manual = Manual();
+            manual.Variants.Insert(0, new RFunctionVariant { Name = "other(x)", Arguments = new List<RFunctionArg> { new RFunctionArg { Name = "x" } } });
+            RWizardApplicationsFunction fn = new RWizardApplicationsFunction { Name = "fn" };
+            RWFunctionEditor editor = new RWFunctionEditor(manual, new List<string>(), new Hashtable(), "", null, fn.RequiredArguments, fn, "", true, new List<string>(), new List<string>(), new List<string>(), null, false);
+            editor.SetValue("method", "2");
+            Assert.Equal("fn(method = 2)", editor.GetCommand());
+        }
+
+        [Fact]
+        public void SwitchingToAVariantWithADataArgumentListsRsDataFrames()
+        {
+            F.Engine.EvaluateIntern("dsw <- data.frame(a = 1)");
+            RFunctionMan manual = Manual();
+            manual.Variants.Insert(0, new RFunctionVariant { Name = "fn(x)", Arguments = new List<RFunctionArg> { new RFunctionArg { Name = "x" } } });
+            RWFunctionEditor editor = new RWFunctionEditor(manual, new List<string>(), new Hashtable(), "", null, new List<string>(), null, "", true, new List<string>(), new List<string>(), new List<string>(), null, false);
+            editor.RWizard = F.Engine;
+            editor.comboBoxVariants.SelectedIndex = 1;
+            Assert.Contains("dsw", editor.comboBoxData.Items.Cast<string>());
         }
 
         [Fact]

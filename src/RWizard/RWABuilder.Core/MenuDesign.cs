@@ -124,6 +124,8 @@ namespace RWABuilder.Core
                         if (viewer != null)
                         {
                             argument.Viewer = (Function.Argument.ViewerType)Enum.Parse(typeof(Function.Argument.ViewerType), viewer.GetAttribute("Type"));
+                            // A ValueSet viewer holds its values as <Value> elements.
+                            foreach (XmlElement value in viewer.SelectNodes("Value")) argument.ValueSet.Add(value.InnerText);
                         }
                         function.RegularArgumentList.Add(argument);
                         break;
