@@ -56,6 +56,8 @@ namespace GraphMenuUtils
                 ToolStripMenuItem item = new ToolStripMenuItem(data.ToolTip);
                 item.Image = Image.FromFile(data.ImageFileName);
                 item.DisplayStyle = ToolStripItemDisplayStyle.Image;
+                // Mono draws the name of an item on a drop-down whatever its DisplayStyle.
+                item.ForeColor = Color.Transparent;
                 item.ToolTipText = data.ToolTip;
                 item.Tag = data;
                 // Under Mono only Menu's own drop-down gives an item its owner item, which the item keeps.
