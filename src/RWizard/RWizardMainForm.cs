@@ -2178,6 +2178,7 @@ namespace RWizard
                 preCommand += Fn.PreCommands[i];
             }
             if (!string.IsNullOrWhiteSpace(preCommand)) attributes = attributes + "PreCommand = \"" + SecurityElement.Escape(preCommand) + "\" ";
+            if (Fn.ExecuteCommandOnce.Count > 0) attributes = attributes + "PreProgramOnce = \"" + SecurityElement.Escape(string.Join("\n", Fn.ExecuteCommandOnce)) + "\" ";
             SB.AppendLine("<Function " + attributes + ">");
 
             if (!string.IsNullOrWhiteSpace(Fn.ExampleData))

@@ -38,9 +38,15 @@ namespace RDotNet
   writeLines(out, paste0(path, '.out'))
   .rw$done()
 }
+# The user's call of a condition; NULL for one raised by the top-level expression itself.
+.rw$call <- function(call) {
+  if (is.null(call) || identical(call, quote(eval(exprs[[i]], globalenv())))) return(NULL)
+  paste(deparse(call), collapse = ' ')
+}
 .rw$console <- function(path, echo) {
   err <- character(0)
-  exprs <- tryCatch(parse(path, encoding = 'UTF-8', keep.source = TRUE), error = function(e) e)
+  exprs <- tryCatch(parse(text = readLines(path, encoding = 'UTF-8', warn = FALSE), encoding = 'UTF-8', keep.source = TRUE),
+                    error = function(e) e)
   if (inherits(exprs, 'error')) {
     err <- paste0('Error: ', conditionMessage(exprs))
   } else {
@@ -52,12 +58,16 @@ namespace RDotNet
           if (r$visible) print(r$value)
           TRUE
         }, error = function(e) {
-          call <- conditionCall(e)
+          call <- .rw$call(conditionCall(e))
           err <<- c(err, if (is.null(call)) paste0('Error: ', conditionMessage(e))
-                         else paste0('Error in ', paste(deparse(call), collapse = ' '), ' : ', conditionMessage(e)))
+                         else paste0('Error in ', call, ' : ', conditionMessage(e)))
           FALSE
         }),
-        warning = function(w) { err <<- c(err, paste0('Warning message:\n', conditionMessage(w))); invokeRestart('muffleWarning') },
+        warning = function(w) {
+          call <- .rw$call(conditionCall(w))
+          err <<- c(err, paste0('Warning message:\n', if (!is.null(call)) paste0('In ', call, ' : '), conditionMessage(w)))
+          invokeRestart('muffleWarning')
+        },
         message = function(m) { cat(conditionMessage(m)); invokeRestart('muffleMessage') })
       if (!ok) break
     }

@@ -73,28 +73,53 @@ namespace RWizard.Tests
         }
 
         [Fact]
-        public void V2FunctionAndGraphicMenuImageOpenTheEditor()
+        public void V2FunctionWithBareValuesAndGraphicMenuImageOpenTheEditor()
         {
             Directory.CreateDirectory(Dir + "/ApplicationsV2");
             Directory.CreateDirectory(Dir + "/Graphs");
             new Bitmap(10, 10).Save(Dir + "/Graphs/rwafn.png");
-            File.WriteAllText(Dir + "/ApplicationsV2/RwaFn.xml", "<RWApp><Function Caption = \"Fun\" Name = \"rwafun\" >"
+            File.WriteAllText(Dir + "/ApplicationsV2/RwaFn.xml", "<RWApp><Function Caption = \"Fun\" Name = \"rwafun\" RemoveQuotationMarks = \"True\" >"
+                + "<Argument Name = \"x\" ><Viewer Type = \"ValueSet\" ><Value>mean</Value><Value>median</Value></Viewer></Argument>"
                 + "<Argument Name = \"na.rm\" ReadOnly = \"True\" Value = \"TRUE\" ><Viewer Type = \"None\" /></Argument></Function>"
                 + "<GraphicMenu Name=\"Plots\"><GraphicEntry Image=\"rwafn.png\" ImageTooltip=\"Box\"><Function Name=\"rwafun\"></Function></GraphicEntry></GraphicMenu></RWApp>");
-            string man = ProgramProperties.RCoreManFolder + "/stats/man";
-            Directory.CreateDirectory(man);
-            File.WriteAllText(man + "/rwafun.Rd", "\\name{rwafun}\n\\usage{rwafun(x, na.rm = FALSE)}\n");
-            File.Delete(ProgramProperties.AppDataPath + "/RManuals.sav");
+            AddManual();
             List<string> editors = new List<string>();
-            Run(modal => { editors.Add(modal.Text); ((Button)modal.Controls.Find("btAccept", true)[0]).PerformClick(); }, form =>
+            Run(modal =>
+            {
+                editors.Add(modal.Text);
+                SelectValueDialog dialog = ((RWFunctionEditor)modal).CreateViewerDialog("x") as SelectValueDialog;
+                if (dialog != null)
+                {
+                    dialog.listBox1.SelectedIndex = 1;
+                    ((RWFunctionEditor)modal).SetValueFromDialog("x", dialog);
+                }
+                ((Button)modal.Controls.Find("btAccept", true)[0]).PerformClick();
+            }, form =>
             {
                 Find(Find(form.rWizardApplicationsV2ToolStripMenuItem, "RwaFn"), "Fun").PerformClick();
-                Assert.Contains("rwafun(na.rm = TRUE)", form.rScripts1.CurrentScriptTextBox.Text);
+                Assert.Contains("rwafun(x = median, na.rm = TRUE)", form.rScripts1.CurrentScriptTextBox.Text);
                 form.rScripts1.CurrentScriptTextBox.Text = "";
                 Find(Find(form.rWizardApplicationsV2ToolStripMenuItem, "RwaFn"), "Plots").DropDownItems[0].PerformClick();
                 Assert.Contains("rwafun(", form.rScripts1.CurrentScriptTextBox.Text);
             });
             Assert.Equal(new[] { "RwaFn-Fun", "RwaFn-Plots-Box" }, editors);
+        }
+
+        [Fact]
+        public void V1ExecuteCommandOnceRunsOnceFromTheConvertedMenu()
+        {
+            Directory.CreateDirectory(Dir + "/Applications");
+            File.WriteAllText(Dir + "/Applications/RwaOnce.xml", "<App><MenueEntry Name=\"Once\"><Function Name=\"rwafun\" "
+                + "ExecuteCommandOnce=\"rwa_once &lt;- if (exists(&quot;rwa_once&quot;)) rwa_once + 1 else 1\"><ExecuteCommandOnce Command=\"library(splines)\"/></Function></MenueEntry></App>");
+            AddManual();
+            Run(null, form =>
+            {
+                ToolStripMenuItem once = Find(form.rWizardApplicationsV2ToolStripMenuItem, "RwaOnce");
+                while (once.DropDownItems[0].Tag == null) once = (ToolStripMenuItem)once.DropDownItems[0];
+                once.DropDownItems[0].PerformClick();
+                once.DropDownItems[0].PerformClick();
+                Assert.Equal(new[] { "1", "TRUE" }, form.RWizard.EvaluateIntern("c(as.character(rwa_once), \"splines\" %in% .packages())"));
+            });
         }
 
         [Fact]
@@ -164,6 +189,14 @@ namespace RWizard.Tests
                 timer.Stop();
                 if (main != null && !main.IsDisposed) MainFormFixture.Close(main);
             }
+        }
+
+        static void AddManual()
+        {
+            string man = ProgramProperties.RCoreManFolder + "/stats/man";
+            Directory.CreateDirectory(man);
+            File.WriteAllText(man + "/rwafun.Rd", "\\name{rwafun}\n\\usage{rwafun(x, na.rm = FALSE)}\n");
+            File.Delete(ProgramProperties.AppDataPath + "/RManuals.sav");
         }
 
         static ToolStripMenuItem Find(ToolStripMenuItem Menu, string Text)

@@ -66,7 +66,7 @@ namespace RWizard.Tests
         }
 
         [Fact]
-        public void EvaluateShowsTheCommandAndItsOutputAndErrorsGoToTheErrorFile()
+        public void EvaluateShowsTheCommandAndItsOutputAndErrorsGoToTheErrorFileAsRWordsThem()
         {
             F.Engine.Evaluate("y <- 1:3\nprint(y * 2)", true, true, F.Output);
             Assert.Equal("> y <- 1:3\n> print(y * 2)\n[1] 2 4 6\n", F.Output.richTextBoxOutput.Text);
@@ -75,13 +75,18 @@ namespace RWizard.Tests
             RWizardEngine.bErrorOcurred = false;
             F.Engine.Evaluate("stop('broken here')", false, true, F.Output);
             Assert.True(RWizardEngine.bErrorOcurred);
-            Assert.Contains("broken here", File.ReadAllText(errorFile));
+            Assert.Equal("Error: broken here\n", File.ReadAllText(errorFile));
 
             F.Output.Clear();
             F.Output.Invoke(F.Output.ErrorMessageDelegate, new object[] { errorFile, Color.Red });
             Assert.Contains("broken here", F.Output.richTextBoxOutput.Text);
             F.Output.richTextBoxOutput.Select(1, 1);
             Assert.Equal(Color.Red.ToArgb(), F.Output.richTextBoxOutput.SelectionColor.ToArgb());
+
+            F.Engine.Evaluate("log(-1)", false, true, F.Output);
+            Assert.Equal("Warning message:\nIn log(-1) : NaNs produced\n", File.ReadAllText(errorFile));
+            F.Engine.Evaluate("x <- 1 +* 2", false, true, F.Output);
+            Assert.Equal("Error: <text>:1:9: unexpected '*'\n1: x <- 1 +*\n            ^\n", File.ReadAllText(errorFile));
         }
 
         [Fact]

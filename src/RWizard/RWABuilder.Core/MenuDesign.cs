@@ -95,6 +95,10 @@ namespace RWABuilder.Core
             function.DataHeader = ReadBool(FunctionElement, "DataHeader");
             function.RemoveQuotationMarks = ReadBool(FunctionElement, "RemoveQuotationMarks");
             function.PreCommand = FunctionElement.GetAttribute("PreCommand");
+            foreach (string command in FunctionElement.GetAttribute("PreProgramOnce").Split('\n'))
+            {
+                if (!string.IsNullOrWhiteSpace(command)) function.PreProgramOnce.Add(command.Trim());
+            }
             foreach (XmlNode node in FunctionElement.ChildNodes)
             {
                 XmlElement element = node as XmlElement;
@@ -119,6 +123,7 @@ namespace RWABuilder.Core
                         argument.IsRequired = ReadBool(element, "Required");
                         argument.IsReadOnly = ReadBool(element, "ReadOnly");
                         argument.AllowMultiselect = ReadBool(element, "AllowMultiSelect");
+                        argument.RemoveQuotationMarks = function.RemoveQuotationMarks;
                         argument.DependsFrom = element.GetAttribute("DependsFrom");
                         XmlElement viewer = (XmlElement)element.SelectSingleNode("Viewer");
                         if (viewer != null)
