@@ -31,6 +31,7 @@ public class FilterInfo
             try
             {
                 int subsetIndex = Text.IndexOf("subset(");
+                if (subsetIndex == -1) throw new ArgumentException("No subset call: " + Text);
                 // The offset 7 is the length of "subset(". The slice drops the last character, so
                 // for "subset(d, x > 1)" the condition starts after the first comma and is " x >
                 // 1" with the leading space.
@@ -41,8 +42,8 @@ public class FilterInfo
             }
             catch (Exception)
             {
-                // A null Text or a missing "subset(" makes the slicing throw, and this marker is
-                // shown instead of a condition.
+                // A null Text or a missing "subset(" throws, and this marker is shown instead of a
+                // condition.
                 return "Error in filter.";
             }
         }

@@ -78,7 +78,10 @@ namespace RWizard
                 if (package.EndsWith(".zip"))
                 {
                     ZipFile.ExtractToDirectory(package, folder);
-                    source = Directory.GetDirectories(folder)[0];
+                    // A zip without a package folder sets Failed, as no package of the folder's name
+                    // gets installed.
+                    string[] unpacked = Directory.GetDirectories(folder);
+                    source = unpacked.Length > 0 ? unpacked[0] : folder;
                     name = Path.GetFileName(source);
                 }
                 Engine.Evaluate("install.packages(" + RWizardEngine.Quote(source) + ", " + (isFile ? "repos = NULL, type = \"source\"" : Repos) + ")", ShowCommand, ShowOutput, ROut);

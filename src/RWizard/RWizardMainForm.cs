@@ -787,7 +787,7 @@ namespace RWizard
                 downloader.Size = new Size(0, 0);
                 downloader.ShowDialog();
                 ProgramProperties.RequiredPackagesInstalled = true;
-                File.Create(Application.StartupPath + "/_Config/SecondStart.txt");
+                File.Create(Application.StartupPath + "/_Config/SecondStart.txt").Close();
                 MessageBox.Show("RWizard has to close now. Please restart for completing the installation of fonts.", "Information", MessageBoxButtons.OK);
                 try
                 {
@@ -2503,7 +2503,7 @@ namespace RWizard
                     if (packages.Count > 0)
                     {
                         List<string> availablePackagesOutput;
-                        if (!ProgramProperties.AutoRepository)
+                        if (ProgramProperties.AutoRepository)
                         {
                             availablePackagesOutput = this.RWizard.EvaluateIntern("available.packages()");
                         }
@@ -2626,6 +2626,7 @@ namespace RWizard
                 this.RPackages.InstallLibraries(packages, false, this, true, ref failed, true);
                 if (failed)
                 {
+                    this.Enabled = true;
                     HideWait();
                     return;
                 }
@@ -2648,6 +2649,7 @@ namespace RWizard
                 this.RPackages.InstallLibraries(packages, false, this, true, ref failed, false);
                 if (failed)
                 {
+                    this.Enabled = true;
                     HideWait();
                     return;
                 }

@@ -210,9 +210,9 @@ public class RdReader
             if (s[i] == '}') s = s.Remove(i);
             s = s.Trim();
             sections.Add(s);
-            // The remaining text is advanced past this section before the next search. The + 3
+            // The remaining text is advanced past this section before the next search. The + 2
             // covers the skipped character and the closing brace.
-            _file = _file.Substring(Index + sectionName.Length + 3 + i, _file.Length - Index - i - sectionName.Length - 3);
+            _file = _file.Substring(Index + sectionName.Length + 2 + i, _file.Length - Index - i - sectionName.Length - 2);
         }
         return sections.ToArray();
     }

@@ -56,8 +56,8 @@ namespace RWizard
             }
             else
             {
-                // A null cell value throws here.
-                RetVal = string.Compare(CellValue1.ToString(), CellValue2.ToString());
+                // A null cell value compares as empty text.
+                RetVal = string.Compare(System.Convert.ToString(CellValue1), System.Convert.ToString(CellValue2));
             }
 
             // Multiplying by -1 reverses the result for descending order.

@@ -317,11 +317,13 @@ namespace RWizard
             }
 
 
-            CreateFormulaForm form = new CreateFormulaForm(Args);
-            DialogResult d = form.ShowDialog();
+            using (CreateFormulaForm form = new CreateFormulaForm(Args))
+            {
+                DialogResult d = form.ShowDialog();
 
-            if (d== System.Windows.Forms.DialogResult.Cancel) return;
-            Formula = form.GetFormula();
+                if (d== System.Windows.Forms.DialogResult.Cancel) return;
+                Formula = form.GetFormula();
+            }
         }
 
         private void buttonSelectAll_Click(object sender, EventArgs e)

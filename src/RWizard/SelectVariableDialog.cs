@@ -105,12 +105,15 @@ namespace RWizard
                     if (!SelectedVals.Contains(s)) { c++; continue; }
 
                 TreeNode tn = new TreeNode(s);
+                // A rebuilt tree keeps the checks of the entries in the selected list.
+                tn.Checked = MultiSelect && listBoxSelectedItems.Items.Cast<VariableValueSelection>().Any(v => v.Name == s && v.IsRoot);
                 // Tag 0 marks a variable node and Tag 1 one of its values; the selection code uses
                 // Node.Level instead.
                 tn.Tag = 0;
                 foreach (string s1 in ColumValues[c])
                 {
                     TreeNode tn1 = new TreeNode(s1);
+                    tn1.Checked = MultiSelect && listBoxSelectedItems.Items.Cast<VariableValueSelection>().Any(v => v.Name == s1 && !v.IsRoot);
                     tn1.Tag = 1;
                     tn.Nodes.Add(tn1);
                 }

@@ -171,11 +171,11 @@ namespace RWizard
 
                 string Line = Lines[MaxLengthIndex];
                 // Cuts pieces of at most 1000 characters until the rest fits or CutLine finds no
-                // break point.
+                // break point after the piece's leading one.
                 while (Line.Length > 1000)
                 {
                     int Pos = CutLine(Line);
-                    if (Pos == -1)
+                    if (Pos <= 0)
                     {
                         break;
                     }

@@ -12,9 +12,15 @@ using Xunit;
 
 namespace RWizard.Tests
 {
-    public class ApplicationTests : IDisposable
+    public class ApplicationTests : IClassFixture<RepositoryFixture>, IDisposable
     {
         static readonly string Dir = Application.StartupPath;
+        private readonly RepositoryFixture F;
+
+        public ApplicationTests(RepositoryFixture Fixture)
+        {
+            F = Fixture;
+        }
 
         [Fact]
         public void MenuDesignKeepsPreCommandLines()
@@ -133,11 +139,21 @@ namespace RWizard.Tests
                 {
                     using (StreamWriter writer = new StreamWriter(zip.CreateEntry(file).Open())) writer.Write("<RWApp><PDF Name=\"rwainst.pdf\"/></RWApp>");
                 }
+                using (StreamWriter writer = new StreamWriter(zip.CreateEntry("Other/RwaInst.txt").Open())) writer.Write("usdm\n");
             }
             string[] installed = { "/ApplicationsV2/RwaInst.xml", "/ApplicationsV2/VCheck/RwaInst_v1.0.txt", "/Graphs/rwainst.png", "/PDF/rwainst.pdf" };
 
-            Run(null, form => form.InstallApplication(archive));
+            F.Remove("usdm");
+            Run(null, form =>
+            {
+                // Only the repository chosen in Preferences has usdm, not R's own.
+                ProgramProperties.AutoRepository = false;
+                ProgramProperties.Repository = F.Url;
+                form.RWizard.EvaluateIntern("options(repos = c(CRAN = \"file:///nonexistent\"))");
+                form.InstallApplication(archive);
+            });
             Assert.All(installed, file => Assert.True(File.Exists(Dir + file)));
+            Assert.Contains("usdm", F.Engine.EvaluateIntern(".packages(all = TRUE)"));
             Run(modal => ((UninstallApp)modal).Uninstall("RwaInst.xml"), form =>
             {
                 ToolStripMenuItem menu = form.rWizardApplicationsV2ToolStripMenuItem;
@@ -148,18 +164,25 @@ namespace RWizard.Tests
             Assert.Equal(new[] { false, false }, installed.Take(2).Select(file => File.Exists(Dir + file)));
 
             File.WriteAllText(Path.GetTempPath() + "/Broken_v1.0.rwa", "not a zip");
+            string noPackage = Path.GetTempPath() + "/broken_1.0.zip", badPackage = Path.GetTempPath() + "/RwaBad_v1.0.rwa";
+            File.Delete(noPackage);
+            File.Delete(badPackage);
+            using (ZipArchive zip = ZipFile.Open(noPackage, ZipArchiveMode.Create)) zip.CreateEntry("readme.txt");
+            using (ZipArchive zip = ZipFile.Open(badPackage, ZipArchiveMode.Create)) zip.CreateEntryFromFile(noPackage, "Other/broken_1.0.zip");
             Run(null, form =>
             {
                 form.InstallApplication(Path.GetTempPath() + "/Broken_v1.0.rwa");
                 Assert.True(form.splitContainer1.Enabled);
+                form.InstallApplication(badPackage);
+                Assert.True(form.Enabled);
             });
         }
 
         public void Dispose()
         {
-            foreach (string folder in new[] { "/Applications", "/ApplicationsV2", "/Graphs", "/PDF" })
+            foreach (string folder in new[] { Dir + "/Applications", Dir + "/ApplicationsV2", Dir + "/Graphs", Dir + "/PDF", ProgramProperties.RExtensionPackagesFolder + "/_ToInstall" })
             {
-                if (Directory.Exists(Dir + folder)) Directory.Delete(Dir + folder, true);
+                if (Directory.Exists(folder)) Directory.Delete(folder, true);
             }
         }
 

@@ -37,5 +37,19 @@ namespace RWizard.Tests
             tree.Nodes[0].Nodes[1].Checked = true;
             Assert.Equal("list(c(\"x\", \"a\", \"b\"))", dialog.GetSelection());
         }
+
+        [Fact]
+        public void VariableDialogKeepsTheChecksWhenAllVariablesAreShown()
+        {
+            ArrayList names = new ArrayList { "x", "y" };
+            List<HashSet<string>> values = new List<HashSet<string>> { new HashSet<string> { "a" }, new HashSet<string> { "d" } };
+            SelectVariableDialog dialog = new SelectVariableDialog(names, values, new List<string> { "x" }, true, false);
+            TreeView tree = (TreeView)dialog.Controls.Find("treeView1", true)[0];
+            tree.Nodes[0].Checked = true;
+            ((CheckBox)dialog.Controls.Find("checkBoxAllVariables", true)[0]).Checked = true;
+            Assert.Equal("list(\"x\")", dialog.GetSelection());
+            tree.Nodes[0].Checked = false;
+            Assert.Equal("", dialog.GetSelection());
+        }
     }
 }

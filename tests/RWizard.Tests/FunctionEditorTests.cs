@@ -143,6 +143,13 @@ namespace RWizard.Tests
                 typeof(RWFunctionEditor).GetMethod("btAccept_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { null, null });
                 Assert.Equal("d <- iris" + System.Environment.NewLine + "fn(y = 5)\n", main.rScripts1.CurrentScriptTextBox.Text);
                 Assert.EndsWith("*", ((System.Windows.Forms.TabPage)main.rScripts1.CurrentScriptTextBox.Tag).Text);
+
+                // A line over 4000 characters is cut at its last break outside quotes within 1000
+                // characters; after the cut the rest has none but its leading comma.
+                SyntaxRichTextBox script = main.rScripts1.CurrentScriptTextBox;
+                script.Text = new string(' ', 500) + ",\"" + new string(' ', 3998) + "\"";
+                Assert.True(System.Threading.Tasks.Task.Run(() => script.CheckLineSize()).Wait(20000));
+                Assert.Equal(new[] { 500, 4001 }, script.Lines.Where(l => l != "").Select(l => l.Length));
             }
             finally
             {

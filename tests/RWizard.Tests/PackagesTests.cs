@@ -16,6 +16,7 @@ namespace RWizard.Tests
     public class RepositoryFixture : EngineFixture
     {
         public static string CranFolder;
+        public string Url;
         public RPackages Packages = new RPackages();
 
         public RepositoryFixture()
@@ -28,7 +29,7 @@ namespace RWizard.Tests
             info.RedirectStandardOutput = true;
             using (Process build = Process.Start(info))
             {
-                ProgramProperties.Repository = build.StandardOutput.ReadToEnd().Trim().Split('\n').Last();
+                ProgramProperties.Repository = Url = build.StandardOutput.ReadToEnd().Trim().Split('\n').Last();
                 build.WaitForExit();
             }
             Packages.Engine = Engine;

@@ -65,6 +65,9 @@ namespace RWizard.Tests
             Assert.Equal(new object[] { 9.0, 10.0, 100.0 }, Column(grid, 1));
             ClickHeader(1);
             Assert.Equal(new object[] { 100.0, 10.0, 9.0 }, Column(grid, 1));
+            grid.Rows[1].Cells[1].Value = null;
+            ClickHeader(1);
+            Assert.Equal(new object[] { null, 9.0, 100.0 }, Column(grid, 1));
         }
 
         [Fact]
