@@ -164,6 +164,7 @@ namespace RWizard.Tests
             Assert.Equal(new[] { false, false }, installed.Take(2).Select(file => File.Exists(Dir + file)));
 
             File.WriteAllText(Path.GetTempPath() + "/Broken_v1.0.rwa", "not a zip");
+            // An application whose package zip holds no package folder fails to install it.
             string noPackage = Path.GetTempPath() + "/broken_1.0.zip", badPackage = Path.GetTempPath() + "/RwaBad_v1.0.rwa";
             File.Delete(noPackage);
             File.Delete(badPackage);

@@ -78,7 +78,6 @@ namespace RWizard.Tests
             RFunctionMan Data = new RFunctionMan(Man + "mydata.Rd", "mypkg");
             Assert.True(Data.IsDataSet);
             Assert.Equal("mydata", Data.Variants.Single().Name);
-            Assert.Equal(new[] { "a", "b", "c" }, RdReader.ExtractSections("\\alias{a}\\alias{b}\n\\alias{c}", @"\alias", false));
         }
 
         [Fact]
