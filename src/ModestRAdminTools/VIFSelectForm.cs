@@ -8,9 +8,6 @@ using RWizard;
 using RDotNet;
 using ModestRLibrary;
 
-using ModestRLibrary;
-using RWizard;
-
 namespace ModestRAdminTools
 {
     public partial class VIFSelectForm : Form
