@@ -319,7 +319,7 @@ namespace ModestRAdminTools
 
         private void numericUpDownThreshold_ValueChanged(object sender, EventArgs e)
         {
-            this._VIFWarningValue = (double)(decimal)this.numericUpDownThreshold.Value;
+            this._VIFWarningValue = (double)this.numericUpDownThreshold.Value;
             this.labelInfo.Text = "Press this button to calculate VIF (Variance Inflation Factor) of each variable. You may consider removing variables with an VIF>" + _VIFWarningValue.ToString() + " as it is commonly considered an indicador of high collinearity.";
 
             // This also runs when the constructor sets the initial value.

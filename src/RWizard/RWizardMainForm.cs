@@ -2209,7 +2209,7 @@ namespace RWizard
             Hashtable arguments = new Hashtable();
             foreach (string argumentName in Fn.ReadOnlyArguments)
             {
-                Rwa.Function.Argument argument = new Rwa.Function.Argument(argumentName, (Rwa.Function)null);
+                Rwa.Function.Argument argument = new Rwa.Function.Argument(argumentName, null);
                 argument.IsReadOnly = true;
                 arguments[argumentName] = argument;
             }
@@ -2217,7 +2217,7 @@ namespace RWizard
             {
                 Rwa.Function.Argument argument;
                 if (arguments.ContainsKey(argumentName)) argument = (Rwa.Function.Argument)arguments[argumentName];
-                else argument = new Rwa.Function.Argument(argumentName, (Rwa.Function)null);
+                else argument = new Rwa.Function.Argument(argumentName, null);
                 argument.IsRequired = true;
                 arguments[argumentName] = argument;
             }
@@ -2225,7 +2225,7 @@ namespace RWizard
             {
                 Rwa.Function.Argument argument;
                 if (arguments.ContainsKey(argumentToSet.Key)) argument = (Rwa.Function.Argument)arguments[argumentToSet.Key];
-                else argument = new Rwa.Function.Argument(argumentToSet.Key, (Rwa.Function)null);
+                else argument = new Rwa.Function.Argument(argumentToSet.Key, null);
                 argument.Value = argumentToSet.Value;
                 arguments[argumentToSet.Key] = argument;
             }
@@ -2233,7 +2233,7 @@ namespace RWizard
             {
                 Rwa.Function.Argument argument;
                 if (arguments.ContainsKey(genericArgument.Name)) argument = (Rwa.Function.Argument)arguments[genericArgument.Name];
-                else argument = new Rwa.Function.Argument(genericArgument.Name, (Rwa.Function)null);
+                else argument = new Rwa.Function.Argument(genericArgument.Name, null);
                 argument.AllowMultiselect = genericArgument.AllowMultiSelect;
                 argument.RemoveQuotationMarks = genericArgument.RemoveQutos;
                 argument.DependsFrom = genericArgument.SecondValueField;
@@ -2286,7 +2286,7 @@ namespace RWizard
                 Hashtable callArguments = new Hashtable();
                 foreach (string argumentName in calledFunction.ReadOnlyArguments)
                 {
-                    Rwa.Function.Argument argument = new Rwa.Function.Argument(argumentName, (Rwa.Function)null);
+                    Rwa.Function.Argument argument = new Rwa.Function.Argument(argumentName, null);
                     argument.IsReadOnly = true;
                     callArguments[argumentName] = argument;
                 }
@@ -2294,7 +2294,7 @@ namespace RWizard
                 {
                     Rwa.Function.Argument argument;
                     if (callArguments.ContainsKey(argumentName)) argument = (Rwa.Function.Argument)callArguments[argumentName];
-                    else argument = new Rwa.Function.Argument(argumentName, (Rwa.Function)null);
+                    else argument = new Rwa.Function.Argument(argumentName, null);
                     argument.IsRequired = true;
                     callArguments[argumentName] = argument;
                 }
@@ -2302,7 +2302,7 @@ namespace RWizard
                 {
                     Rwa.Function.Argument argument;
                     if (callArguments.ContainsKey(argumentToSet.Key)) argument = (Rwa.Function.Argument)callArguments[argumentToSet.Key];
-                    else argument = new Rwa.Function.Argument(argumentToSet.Key, (Rwa.Function)null);
+                    else argument = new Rwa.Function.Argument(argumentToSet.Key, null);
                     argument.Value = argumentToSet.Value;
                     callArguments[argumentToSet.Key] = argument;
                 }
@@ -2310,7 +2310,7 @@ namespace RWizard
                 {
                     Rwa.Function.Argument argument;
                     if (callArguments.ContainsKey(genericArgument.Name)) argument = (Rwa.Function.Argument)callArguments[genericArgument.Name];
-                    else argument = new Rwa.Function.Argument(genericArgument.Name, (Rwa.Function)null);
+                    else argument = new Rwa.Function.Argument(genericArgument.Name, null);
                     argument.AllowMultiselect = genericArgument.AllowMultiSelect;
                     argument.DependsFrom = genericArgument.SecondValueField;
                     switch (genericArgument.Viewer)

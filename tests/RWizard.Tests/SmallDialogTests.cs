@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Diagnostics;
 using System.Linq;
@@ -41,8 +40,8 @@ namespace RWizard.Tests
             WaitformThreaded.ShowWaitForm("Please wait...", "Loading manuals", owner, false, false);
             Form wait = WaitformThreaded.WaitForm;
             Assert.True(wait.InvokeRequired);
-            Assert.Equal("Please wait...", wait.Invoke((Func<string>)(() => wait.Text)));
-            Assert.Equal("Loading manuals", wait.Invoke((Func<string>)(() => wait.Controls[0].Text)));
+            Assert.Equal("Please wait...", wait.Invoke(() => wait.Text));
+            Assert.Equal("Loading manuals", wait.Invoke(() => wait.Controls[0].Text));
             Assert.True(wait.TopMost);
             WaitformThreaded.CloseWaitForm(owner);
             Assert.Null(WaitformThreaded.WaitForm);
