@@ -47,7 +47,7 @@ namespace RWizard
             IntPtr lpar = Marshal.AllocCoTaskMem(Marshal.SizeOf(cf));
             Marshal.StructureToPtr(cf, lpar, false);
 
-            IntPtr res = User32.SendMessage(Handle, EM_SETCHARFORMAT, wpar, lpar);
+            User32.SendMessage(Handle, EM_SETCHARFORMAT, wpar, lpar);
 
             Marshal.FreeCoTaskMem(lpar);
         }

@@ -170,8 +170,6 @@ namespace RWizard
         /// </summary>
         public string GetSelection()
         {
-            List<string> SelectedVariables = new List<string>();
-
             bool HaveRoots = false;
 
             // HaveRoots reads the tree's check boxes, not the list; in single mode nothing checks

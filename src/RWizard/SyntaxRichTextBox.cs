@@ -182,8 +182,7 @@ namespace RWizard
                     string Line1 = Line.Substring(0, Pos);
                     // The break character starts the next piece, so a line at a comma begins with
                     // that comma.
-                    string Line2 = Line.Substring(Pos);
-                    Line = Line2;
+                    Line = Line.Substring(Pos);
                     NewText.AppendLine(Line1);
                 }
                 NewText.AppendLine(Line);
